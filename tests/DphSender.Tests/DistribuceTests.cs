@@ -10,7 +10,7 @@ namespace ZallaDor.DphSender.Tests
 	/// <summary>
 	/// Distribuce souborů (Logika.ZpracujSoubory) za kontrolou licence, proti náhradnímu SMTP serveru.
 	/// </summary>
-	public class DistribuceTests : IClassFixture<SmtpNahrada>
+	public class DistribuceTests : IClassFixture<SmtpNahrada>, System.IDisposable
 	{
 		private readonly SmtpNahrada smtp;
 		private readonly string koren = Pomocnik.NovaSlozka();
@@ -32,6 +32,8 @@ namespace ZallaDor.DphSender.Tests
 			k.EmailAdmin = "admin@firma.cz";
 			k.MaxMessageAttachmentsSizeInKB = 10240;
 		}
+
+		public void Dispose() => Directory.Delete(koren, true);
 
 		string Cesta(string relativni) => Path.Combine(koren, relativni);
 

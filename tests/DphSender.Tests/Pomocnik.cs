@@ -73,6 +73,8 @@ namespace ZallaDor.DphSender.Tests
 		public void Dispose()
 		{
 			if (!proces.HasExited) proces.Kill();
+			proces.WaitForExit(10000);
+			Directory.Delete(Slozka, true);
 		}
 	}
 }

@@ -67,6 +67,7 @@ namespace ZallaDor.DphSender.Tests
 			var log = File.ReadAllText(Path.Combine(aplikace, "DphSender.log"));
 			Assert.Contains("Adres celkem: 2, z toho vadných: 1", log);
 			Assert.Contains("Aplikace není aktivovaná. Není možné spustit zpracování dat.", log);
+			Directory.Delete(koren, true);
 		}
 	}
 }
