@@ -1,0 +1,298 @@
+// Stand-in for DevExpress.XtraGrid (GridControl with a GridView), written on a hosted DataGridView.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+
+namespace DevExpress.XtraGrid
+{
+	public class ControlNavigator
+	{
+		public Padding Margin { get; set; }
+	}
+
+	public class RepositoryItemCollection : ZměnovaKolekce<RepositoryItem>
+	{
+	}
+
+	public class ViewRepositoryCollection : ZměnovaKolekce<BaseView>
+	{
+	}
+
+	/// <summary>Shows the rows of DataSource/DataMember in a DataGridView, with the columns of its MainView.</summary>
+	public class GridControl : UserControl, ISupportInitialize
+	{
+		/// <summary>Row handle of the row for adding a new record.</summary>
+		internal const int NewItemRowHandle = -2147483647;
+
+		internal readonly DataGridView Mřížka = new DataGridView();
+		readonly ControlNavigator embeddedNavigator = new ControlNavigator();
+		readonly RepositoryItemCollection repositoryItems = new RepositoryItemCollection();
+		readonly ViewRepositoryCollection viewCollection = new ViewRepositoryCollection();
+		object dataSource;
+		string dataMember = "";
+		BaseView mainView;
+		int inicializace;
+
+		/// <summary>Grid column of each DataGridView column; for a button column, the column it belongs to.</summary>
+		readonly Dictionary<DataGridViewColumn, GridColumn> sloupce = new Dictionary<DataGridViewColumn, GridColumn>();
+		readonly HashSet<DataGridViewColumn> tlačítkovéSloupce = new HashSet<DataGridViewColumn>();
+
+		public GridControl()
+		{
+			Mřížka.Dock = DockStyle.Fill;
+			Mřížka.AutoGenerateColumns = false;
+			Mřížka.AllowUserToAddRows = false;
+			Mřížka.RowHeadersWidth = 24;
+			Mřížka.BackgroundColor = System.Drawing.SystemColors.Window;
+			Mřížka.CellContentClick += Mřížka_CellContentClick;
+			Mřížka.DataError += delegate (object sender, DataGridViewDataErrorEventArgs e) { e.ThrowException = false; };
+			Controls.Add(Mřížka);
+		}
+
+		public object DataSource
+		{
+			get { return dataSource; }
+			set { dataSource = value; Obnov(); }
+		}
+
+		public string DataMember
+		{
+			get { return dataMember; }
+			set { dataMember = value ?? ""; Obnov(); }
+		}
+
+		public BaseView MainView
+		{
+			get { return mainView; }
+			set { mainView = value; Obnov(); }
+		}
+
+		public ControlNavigator EmbeddedNavigator { get { return embeddedNavigator; } }
+		public RepositoryItemCollection RepositoryItems { get { return repositoryItems; } }
+		public ViewRepositoryCollection ViewCollection { get { return viewCollection; } }
+		public bool UseEmbeddedNavigator { get; set; }
+
+		public void BeginInit() { inicializace++; }
+
+		public void EndInit()
+		{
+			if (inicializace > 0) inicializace--;
+			Obnov();
+		}
+
+		/// <summary>Builds the DataGridView's binding and columns from the data source and the main view.</summary>
+		internal void Obnov()
+		{
+			if (inicializace > 0) return;
+			GridView pohled = mainView as GridView;
+			Mřížka.Columns.Clear();
+			sloupce.Clear();
+			tlačítkovéSloupce.Clear();
+			Mřížka.DataSource = null;
+			if (pohled != null)
+			{
+				foreach (GridColumn gc in pohled.Columns.Where(c => c.Visible && c.VisibleIndex >= 0).OrderBy(c => c.VisibleIndex))
+				{
+					PřidejSloupec(gc);
+				}
+				Mřížka.AllowUserToAddRows = pohled.OptionsView.NewItemRowPosition != NewItemRowPosition.None;
+			}
+			Mřížka.DataMember = dataMember;
+			Mřížka.DataSource = dataSource;
+		}
+
+		void PřidejSloupec(GridColumn gc)
+		{
+			DataGridViewColumn sloupec;
+			RepositoryItemLookUpEdit lookUp = gc.ColumnEdit as RepositoryItemLookUpEdit;
+			RepositoryItemButtonEdit buttonEdit = gc.ColumnEdit as RepositoryItemButtonEdit;
+			if (lookUp != null)
+			{
+				DataGridViewComboBoxColumn combo = new DataGridViewComboBoxColumn();
+				combo.DataSource = lookUp.DataSource;
+				combo.ValueMember = lookUp.ValueMember;
+				combo.DisplayMember = lookUp.DisplayMember;
+				combo.DisplayStyle = DataGridViewComboBoxDisplayStyle.DropDownButton;
+				combo.FlatStyle = FlatStyle.Flat;
+				combo.ReadOnly = lookUp.ReadOnly;
+				sloupec = combo;
+			}
+			else
+			{
+				sloupec = new DataGridViewTextBoxColumn();
+				if (buttonEdit != null) sloupec.ReadOnly = buttonEdit.ReadOnly;
+			}
+			sloupec.Name = gc.Name;
+			sloupec.HeaderText = gc.Caption;
+			sloupec.DataPropertyName = gc.FieldName;
+			if (gc.MinWidth > DataGridViewBand_MinimálníŠířka) sloupec.MinimumWidth = gc.MinWidth;
+			if (gc.Width > 0) sloupec.Width = Math.Max(gc.Width, sloupec.MinimumWidth);
+			Mřížka.Columns.Add(sloupec);
+			sloupce[sloupec] = gc;
+
+			if (buttonEdit != null && lookUp == null)
+			{
+				// The editor's buttons: one narrow button column right after the text.
+				foreach (EditorButton eb in buttonEdit.Buttons)
+				{
+					DataGridViewButtonColumn tlačítko = new DataGridViewButtonColumn();
+					tlačítko.HeaderText = "";
+					tlačítko.Text = eb.Nápis;
+					tlačítko.UseColumnTextForButtonValue = true;
+					tlačítko.Width = eb.Šířka > 0 ? eb.Šířka : 24;
+					tlačítko.Resizable = DataGridViewTriState.False;
+					Mřížka.Columns.Add(tlačítko);
+					sloupce[tlačítko] = gc;
+					tlačítkovéSloupce.Add(tlačítko);
+				}
+			}
+		}
+
+		const int DataGridViewBand_MinimálníŠířka = 2;
+
+		/// <summary>
+		/// A button of a ButtonEdit column raises the repository item's ButtonClick with a ButtonEdit holding
+		/// the cell value; the editor's value afterwards goes back to the cell.
+		/// </summary>
+		void Mřížka_CellContentClick(object sender, DataGridViewCellEventArgs e)
+		{
+			if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
+			DataGridViewColumn sloupec = Mřížka.Columns[e.ColumnIndex];
+			if (!tlačítkovéSloupce.Contains(sloupec)) return;
+			GridColumn gc = sloupce[sloupec];
+			RepositoryItemButtonEdit položka = (RepositoryItemButtonEdit)gc.ColumnEdit;
+			DataGridViewColumn textový = sloupce.First(p => p.Value == gc && !tlačítkovéSloupce.Contains(p.Key)).Key;
+			DataGridViewCell buňka = Mřížka.Rows[e.RowIndex].Cells[textový.Index];
+
+			using (ButtonEdit editor = new ButtonEdit())
+			{
+				object hodnota = buňka.Value;
+				editor.EditValue = hodnota == DBNull.Value ? null : hodnota;
+				položka.VyvolejButtonClick(editor, new ButtonPressedEventArgs());
+				if (Equals(editor.EditValue, hodnota) || (hodnota == DBNull.Value && editor.EditValue == null)) return;
+
+				// Written as a user's edit, so that it also works on the new item row.
+				Mřížka.CurrentCell = buňka;
+				Mřížka.BeginEdit(true);
+				TextBox tb = Mřížka.EditingControl as TextBox;
+				if (tb != null) tb.Text = editor.EditValue == null ? "" : editor.EditValue.ToString();
+				else buňka.Value = editor.EditValue ?? (object)DBNull.Value;
+				Mřížka.NotifyCurrentCellDirty(true);
+				Mřížka.EndEdit();
+			}
+		}
+
+		/// <summary>Leaving the grid posts the edited cell and row to the data source.</summary>
+		protected override void OnLeave(EventArgs e)
+		{
+			Mřížka.EndEdit();
+			if (dataSource != null && BindingContext != null)
+			{
+				BindingContext[Mřížka.DataSource, Mřížka.DataMember].EndCurrentEdit();
+			}
+			base.OnLeave(e);
+		}
+
+		/// <summary>Handle of the focused row: its index, or NewItemRowHandle on the new item row, or -1.</summary>
+		internal int FokusovanýŘádek
+		{
+			get
+			{
+				DataGridViewRow řádek = Mřížka.CurrentRow;
+				if (řádek == null) return -1;
+				return řádek.IsNewRow ? NewItemRowHandle : řádek.Index;
+			}
+		}
+
+		internal DataRow ŘádekDat(int handle)
+		{
+			if (handle < 0 || handle >= Mřížka.Rows.Count) return null;
+			DataRowView pohled = Mřížka.Rows[handle].DataBoundItem as DataRowView;
+			return pohled == null ? null : pohled.Row;
+		}
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Base
+{
+	public class BaseView : Component, ISupportInitialize
+	{
+		public string Name { get; set; }
+
+		public virtual void BeginInit() { }
+		public virtual void EndInit() { }
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+	public enum NewItemRowPosition { None, Bottom }
+
+	public class GridOptionsView
+	{
+		public NewItemRowPosition NewItemRowPosition { get; set; }
+		public bool ShowAutoFilterRow { get; set; }
+		public bool ShowGroupPanel { get; set; }
+	}
+
+	public class GridView : BaseView
+	{
+		readonly GridColumnCollection columns = new GridColumnCollection();
+		readonly GridOptionsView optionsView = new GridOptionsView();
+
+		public GridColumnCollection Columns { get { return columns; } }
+		public GridOptionsView OptionsView { get { return optionsView; } }
+		public GridControl GridControl { get; set; }
+		public int DetailHeight { get; set; }
+		public int FixedLineWidth { get; set; }
+
+		public int FocusedRowHandle
+		{
+			get { return GridControl == null ? -1 : GridControl.FokusovanýŘádek; }
+		}
+
+		/// <summary>The data row shown at the row handle, or null.</summary>
+		public DataRow GetDataRow(int rowHandle)
+		{
+			return GridControl == null ? null : GridControl.ŘádekDat(rowHandle);
+		}
+
+		public override void EndInit()
+		{
+			if (GridControl != null && GridControl.MainView == this) GridControl.Obnov();
+		}
+	}
+}
+
+namespace DevExpress.XtraGrid.Columns
+{
+	public class GridColumn
+	{
+		public GridColumn()
+		{
+			VisibleIndex = -1;
+		}
+
+		public string Caption { get; set; }
+		public string FieldName { get; set; }
+		public string Name { get; set; }
+		public RepositoryItem ColumnEdit { get; set; }
+		public int MinWidth { get; set; }
+		public int Width { get; set; }
+		public bool Visible { get; set; }
+		public int VisibleIndex { get; set; }
+	}
+
+	public class GridColumnCollection : ZměnovaKolekce<GridColumn>
+	{
+	}
+}
