@@ -23,6 +23,8 @@ namespace ZallaDor.Ncts.Klient.Frm
 		private DataTable dtFiltr;
 
 		private DataGridView dataGridView_Filtr;
+		private SimpleButton simpleButton_Přidat;
+		private SimpleButton simpleButton_Odebrat;
 		private SimpleButton simpleButton_OK;
 		private SimpleButton simpleButton_Storno;
 
@@ -49,18 +51,20 @@ namespace ZallaDor.Ncts.Klient.Frm
 			if (!dtFiltr.Columns.Contains("Id")) dtFiltr.Columns.Add("Id", typeof(int));
 			if (!dtFiltr.Columns.Contains("Filtr")) dtFiltr.Columns.Add("Filtr", typeof(string));
 			if (!dtFiltr.Columns.Contains("Popis")) dtFiltr.Columns.Add("Popis", typeof(string));
-			dtFiltr.TableNewRow += dtFiltr_TableNewRow;
 
 			dataGridView_Filtr.DataSource = dtFiltr;
+			dataGridView_Filtr.ReadOnly = !povolitÚpravy;
+			dataGridView_Filtr.AllowUserToDeleteRows = povolitÚpravy;
+			simpleButton_OK.Visible = simpleButton_Přidat.Visible = simpleButton_Odebrat.Visible = povolitÚpravy;
+			simpleButton_Storno.Text = povolitÚpravy ? "Storno" : "Zavřít";
+		}
+
+		private void TSFiltersForm_Load(object sender, EventArgs e)
+		{
 			dataGridView_Filtr.Columns["Id"].ReadOnly = true;
 			dataGridView_Filtr.Columns["Id"].Width = 50;
 			dataGridView_Filtr.Columns["Filtr"].Width = 180;
 			dataGridView_Filtr.Columns["Popis"].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-			dataGridView_Filtr.ReadOnly = !povolitÚpravy;
-			dataGridView_Filtr.AllowUserToAddRows = povolitÚpravy;
-			dataGridView_Filtr.AllowUserToDeleteRows = povolitÚpravy;
-			simpleButton_OK.Visible = povolitÚpravy;
-			simpleButton_Storno.Text = povolitÚpravy ? "Storno" : "Zavřít";
 		}
 
 		/// <summary>
@@ -73,25 +77,43 @@ namespace ZallaDor.Ncts.Klient.Frm
 			if (!String.IsNullOrEmpty(xml))
 			{
 				ds.ReadXml(new StringReader(xml), XmlReadMode.Auto);
+				ds.AcceptChanges();
 			}
 			return ds;
 		}
 
-		/// <summary>Nový řádek dostane Id o jedna vyšší než dosud nejvyšší.</summary>
-		private void dtFiltr_TableNewRow(object sender, DataTableNewRowEventArgs e)
+		/// <summary>Nová položka dostane Id o jedna vyšší než dosud nejvyšší a otevře se k zápisu vzoru.</summary>
+		private void simpleButton_Přidat_Click(object sender, EventArgs e)
 		{
+			dataGridView_Filtr.EndEdit();
 			int id = 0;
 			foreach (DataRow r in dtFiltr.Rows)
 			{
 				if (r.RowState != DataRowState.Deleted && r["Id"] != DBNull.Value)
-					id = Math.Max(id, (int)r["Id"]);
+					id = Math.Max(id, Convert.ToInt32(r["Id"]));
 			}
-			e.Row["Id"] = id + 1;
+			DataRow řádek = dtFiltr.NewRow();
+			řádek["Id"] = id + 1;
+			řádek["Filtr"] = "";
+			dtFiltr.Rows.Add(řádek);
+			dataGridView_Filtr.Focus();
+			dataGridView_Filtr.CurrentCell = dataGridView_Filtr.Rows[dataGridView_Filtr.Rows.Count - 1].Cells["Filtr"];
+			dataGridView_Filtr.BeginEdit(true);
+		}
+
+		private void simpleButton_Odebrat_Click(object sender, EventArgs e)
+		{
+			if (dataGridView_Filtr.CurrentRow == null)
+				return;
+			dataGridView_Filtr.EndEdit();
+			((DataRowView)dataGridView_Filtr.CurrentRow.DataBoundItem).Row.Delete();
 		}
 
 		private void InitializeComponent()
 		{
 			this.dataGridView_Filtr = new DataGridView();
+			this.simpleButton_Přidat = new SimpleButton();
+			this.simpleButton_Odebrat = new SimpleButton();
 			this.simpleButton_OK = new SimpleButton();
 			this.simpleButton_Storno = new SimpleButton();
 			((System.ComponentModel.ISupportInitialize)(this.dataGridView_Filtr)).BeginInit();
@@ -101,27 +123,41 @@ namespace ZallaDor.Ncts.Klient.Frm
 			this.dataGridView_Filtr.Location = new Point(12, 12);
 			this.dataGridView_Filtr.Size = new Size(456, 250);
 			this.dataGridView_Filtr.TabIndex = 0;
+			this.dataGridView_Filtr.AllowUserToAddRows = false;
+			this.simpleButton_Přidat.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+			this.simpleButton_Přidat.Location = new Point(12, 272);
+			this.simpleButton_Přidat.Size = new Size(75, 25);
+			this.simpleButton_Přidat.TabIndex = 1;
+			this.simpleButton_Přidat.Text = "Přidat";
+			this.simpleButton_Přidat.Click += new EventHandler(this.simpleButton_Přidat_Click);
+			this.simpleButton_Odebrat.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+			this.simpleButton_Odebrat.Location = new Point(93, 272);
+			this.simpleButton_Odebrat.Size = new Size(75, 25);
+			this.simpleButton_Odebrat.TabIndex = 2;
+			this.simpleButton_Odebrat.Text = "Odebrat";
+			this.simpleButton_Odebrat.Click += new EventHandler(this.simpleButton_Odebrat_Click);
 			this.simpleButton_OK.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 			this.simpleButton_OK.Location = new Point(312, 272);
 			this.simpleButton_OK.Size = new Size(75, 25);
-			this.simpleButton_OK.TabIndex = 1;
+			this.simpleButton_OK.TabIndex = 3;
 			this.simpleButton_OK.Text = "OK";
 			this.simpleButton_OK.Click += new EventHandler(this.simpleButton_OK_Click);
 			this.simpleButton_Storno.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 			this.simpleButton_Storno.Location = new Point(393, 272);
 			this.simpleButton_Storno.Size = new Size(75, 25);
-			this.simpleButton_Storno.TabIndex = 2;
+			this.simpleButton_Storno.TabIndex = 4;
 			this.simpleButton_Storno.Text = "Storno";
 			this.simpleButton_Storno.DialogResult = DialogResult.Cancel;
 
 			this.CancelButton = this.simpleButton_Storno;
 			this.ClientSize = new Size(480, 309);
-			this.Controls.AddRange(new Control[] { this.dataGridView_Filtr, this.simpleButton_OK, this.simpleButton_Storno });
+			this.Controls.AddRange(new Control[] { this.dataGridView_Filtr, this.simpleButton_Přidat, this.simpleButton_Odebrat, this.simpleButton_OK, this.simpleButton_Storno });
 			this.MinimizeBox = false;
 			this.MinimumSize = new Size(320, 200);
 			this.ShowInTaskbar = false;
 			this.StartPosition = FormStartPosition.CenterParent;
 			this.Text = "Položky filtru časových razítek";
+			this.Load += new EventHandler(this.TSFiltersForm_Load);
 			this.FormClosed += new FormClosedEventHandler(this.TSFiltersForm_FormClosed);
 			((System.ComponentModel.ISupportInitialize)(this.dataGridView_Filtr)).EndInit();
 			this.ResumeLayout(false);
@@ -160,7 +196,6 @@ namespace ZallaDor.Ncts.Klient.Frm
 		{
 			if (DialogResult != DialogResult.OK)
 				dtFiltr.RejectChanges();
-			dtFiltr.TableNewRow -= dtFiltr_TableNewRow;
 		}
 	}
 }
