@@ -101,19 +101,34 @@ namespace DevExpress.XtraEditors
 			for (int i = 0; i < tlačítka.Length; i++)
 			{
 				EditorButton eb = nová[i];
-				Button b = new Button();
-				b.Text = eb.Nápis;
-				b.Width = eb.Šířka > 0 ? eb.Šířka : 18;
+				Button b = new TlačítkoEditoru(eb.Nápis);
+				b.Width = eb.Šířka > 0 ? eb.Šířka : 20;
 				b.Dock = DockStyle.Right;
 				b.Enabled = eb.Povolené;
 				b.Visible = eb.Viditelné;
 				b.TabStop = false;
 				b.Cursor = Cursors.Default;
-				b.FlatStyle = FlatStyle.System;
+				b.Padding = Padding.Empty;
+				b.Margin = Padding.Empty;
 				b.Click += delegate { StiskniTlačítko(); };
 				tlačítka[i] = b;
 				Controls.Add(b);
 			}
+		}
+	}
+
+	/// <summary>Button of a ButtonEdit; its sign is drawn over the whole face, as the button is low.</summary>
+	class TlačítkoEditoru : Button
+	{
+		readonly string značka;
+
+		public TlačítkoEditoru(string značka) { this.značka = značka; }
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			base.OnPaint(e);
+			TextRenderer.DrawText(e.Graphics, značka, Font, ClientRectangle, Enabled ? ForeColor : System.Drawing.SystemColors.GrayText,
+				TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPadding | TextFormatFlags.NoPrefix);
 		}
 	}
 

@@ -54,6 +54,7 @@ namespace DevExpress.XtraGrid
 			Mřížka.RowHeadersWidth = 24;
 			Mřížka.BackgroundColor = System.Drawing.SystemColors.Window;
 			Mřížka.CellContentClick += Mřížka_CellContentClick;
+			Mřížka.EditingControlShowing += Mřížka_EditingControlShowing;
 			Mřížka.DataError += delegate (object sender, DataGridViewDataErrorEventArgs e) { e.ThrowException = false; };
 			Controls.Add(Mřížka);
 		}
@@ -171,24 +172,41 @@ namespace DevExpress.XtraGrid
 			GridColumn gc = sloupce[sloupec];
 			RepositoryItemButtonEdit položka = (RepositoryItemButtonEdit)gc.ColumnEdit;
 			DataGridViewColumn textový = sloupce.First(p => p.Value == gc && !tlačítkovéSloupce.Contains(p.Key)).Key;
-			DataGridViewCell buňka = Mřížka.Rows[e.RowIndex].Cells[textový.Index];
 
+			Mřížka.EndEdit();
+			DataGridViewRow řádek = Mřížka.Rows[e.RowIndex];
+			object hodnota = řádek.Cells[textový.Index].Value;
 			using (ButtonEdit editor = new ButtonEdit())
 			{
-				object hodnota = buňka.Value;
 				editor.EditValue = hodnota == DBNull.Value ? null : hodnota;
 				položka.VyvolejButtonClick(editor, new ButtonPressedEventArgs());
-				if (Equals(editor.EditValue, hodnota) || (hodnota == DBNull.Value && editor.EditValue == null)) return;
+				object nová = editor.EditValue ?? DBNull.Value;
+				if (Equals(nová, hodnota ?? DBNull.Value)) return;
 
-				// Written as a user's edit, so that it also works on the new item row.
-				Mřížka.CurrentCell = buňka;
-				Mřížka.BeginEdit(true);
-				TextBox tb = Mřížka.EditingControl as TextBox;
-				if (tb != null) tb.Text = editor.EditValue == null ? "" : editor.EditValue.ToString();
-				else buňka.Value = editor.EditValue ?? (object)DBNull.Value;
-				Mřížka.NotifyCurrentCellDirty(true);
-				Mřížka.EndEdit();
+				DataRowView data = řádek.DataBoundItem as DataRowView;
+				if (data == null && řádek.IsNewRow)
+				{
+					// The new item row: the value starts a new record.
+					CurrencyManager správce = (CurrencyManager)BindingContext[Mřížka.DataSource, Mřížka.DataMember];
+					DataView pohled = správce.List as DataView;
+					if (pohled == null) return;
+					data = pohled.AddNew();
+				}
+				if (data == null) return;
+				data[gc.FieldName] = nová;
+				data.EndEdit();
+				Mřížka.InvalidateRow(e.RowIndex);
 			}
+		}
+
+		/// <summary>A look-up editor opens on the cell's value.</summary>
+		void Mřížka_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+		{
+			ComboBox combo = e.Control as ComboBox;
+			if (combo == null || Mřížka.CurrentCell == null) return;
+			object hodnota = Mřížka.CurrentCell.Value;
+			if (hodnota == null || hodnota == DBNull.Value) combo.SelectedIndex = -1;
+			else if (!string.IsNullOrEmpty(combo.ValueMember)) combo.SelectedValue = hodnota;
 		}
 
 		/// <summary>Leaving the grid posts the edited cell and row to the data source.</summary>
