@@ -4,18 +4,12 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using System.ServiceProcess;
 
-using IAppServer;
-using DataTypes;
-using Common;
 using ZallaDor.Framework.Win.Forms;
 using Win32Mapi;
 using DevExpress.XtraNavBar;
-using ZallaDor.Framework.Win.Cmd;
 using System.Runtime.CompilerServices;
-using ZallaDor.Framework.Communication;
 using ZallaDor.Framework;
 using System.Collections.Generic;
-using UsersSettingsItem = DataTypes.UsersSettingsItem;
 using System.Resources;
 using ZallaDor.Framework.Win;
 
@@ -214,8 +208,8 @@ namespace ZallaDor.Ncts.Klient {
 
 			// spustit AS
 			iSpustit.Caption="Spustit"; 
-			// The Cmd value stored in Tag identifies which command the item stands for.
-			iSpustit.Tag = Cmd.StartAS; 
+			// The Akce value stored in Tag identifies which action the item stands for.
+			iSpustit.Tag = Akce.Spustit; 
 			iSpustit.SmallImageIndex = 9;
 			// Start, stop and restart begin disabled. Nothing in this constructor enables them.
 			iSpustit.Enabled = false;
@@ -224,103 +218,103 @@ namespace ZallaDor.Ncts.Klient {
 			// zastavit AS
 			iZastavit.Caption="Zastavit"; 
 			iZastavit.SmallImageIndex = 10;
-			iZastavit.Tag = Cmd.StopAS;
+			iZastavit.Tag = Akce.Zastavit;
 			iZastavit.Enabled = false;
 
 
 			// restartovat AS
 			iRestartovat.Caption="Restartovat"; 
 			iRestartovat.SmallImageIndex = 11;
-			iRestartovat.Tag = Cmd.RestartAS;
+			iRestartovat.Tag = Akce.Restartovat;
 			iRestartovat.Enabled = false;
 
 			// přihlásit se
 			iPřihlásitSe.Caption="Přihlásit se"; 
 			iPřihlásitSe.SmallImageIndex = 18;
-			iPřihlásitSe.Tag = Cmd.LoginAS;
+			iPřihlásitSe.Tag = Akce.PřihlásitSe;
 
 			// změnit heslo
 			iASZměnitHeslo.Caption="Změnit heslo"; 
-			iASZměnitHeslo.Tag = Cmd.ChangePassApp;
+			iASZměnitHeslo.Tag = Akce.ASZměnitHeslo;
 			iASZměnitHeslo.SmallImageIndex = 19;
 			// iASZměnitHeslo is not disabled here, so the change password item starts enabled.
 			iRestartovat.Enabled = false;
 
 			// odesílací adresář
 			iAToVan.Caption="Odesílání zpráv"; 
-			iAToVan.Tag=Cmd.OpenAdrToVan; 
+			iAToVan.Tag=Akce.VyberAdresář; 
 			iAToVan.SmallImageIndex = 16;
 
 			// příjmový adresář
 			iAFromVan.Caption="Příjem zpráv"; 
-			iAFromVan.Tag = Cmd.OpenAdrToVan;
+			iAFromVan.Tag = Akce.VyberAdresář;
 			iAFromVan.SmallImageIndex = 15;
 
 			// archivní adr. odeslaných
 			iAArchivOdeslané.Caption="Archiv odeslaných"; 
-			iAArchivOdeslané.Tag = Cmd.OpenAdrToVan; 
+			iAArchivOdeslané.Tag = Akce.VyberAdresář; 
 			iAArchivOdeslané.SmallImageIndex = 13;
 
 			// archivní adr. přijatých
 			iAArchivPřijaté.Caption="Archiv přijatých"; 
-			iAArchivPřijaté.Tag = Cmd.OpenAdrToVan; 
+			iAArchivPřijaté.Tag = Akce.VyberAdresář; 
 			iAArchivPřijaté.SmallImageIndex = 12;
 
 			// archivní adr. chybných 
 			iAArchivChybné.Caption="Archiv chybných";
-			iAArchivChybné.Tag = Cmd.OpenAdrToVan;
+			iAArchivChybné.Tag = Akce.VyberAdresář;
 			iAArchivChybné.SmallImageIndex = 14;
 
 			// DPH
 			iADPH.Caption="Zprávy o DPH";
-			iADPH.Tag = Cmd.OpenAdrToVan;
+			iADPH.Tag = Akce.VyberAdresář;
 			iADPH.SmallImageIndex = 13;
 
 			// správa uživatelů
 			//upravit informace
 			iUpravit.Caption="Upravit údaje o uživateli"; 
-			iUpravit.Tag = Cmd.ManageUsers; 
+			iUpravit.Tag = Akce.Upravit; 
 			iUpravit.SmallImageIndex = 0; 
 
 			// přidat uživatele
 			iPřidat.Caption="Přidat nového uživatele"; 
 			iPřidat.SmallImageIndex = 1;
-			iPřidat.Tag = Cmd.AddUser;
+			iPřidat.Tag = Akce.Přidat;
 
 			// smazat uživatele
 			iOdstranit.Caption="Odstranit uživatele";
 			iOdstranit.SmallImageIndex = 2;
-			iOdstranit.Tag = Cmd.DelUser;
+			iOdstranit.Tag = Akce.Odstranit;
 
 			// razítkování
 			iTSOrazit.Caption="Orazit čekající";
 			// No SmallImageIndex is set here, so the time stamping item keeps the NavBarItem
 			// default image index.
-			iTSOrazit.Tag = Cmd.StampPending;
+			iTSOrazit.Tag = Akce.Orazit;
 
 			// importovat šifrovací
 			iImportŠifrovací.Caption="Importovat šifrovací"; 
 			iImportŠifrovací.SmallImageIndex = 6;
-			iImportŠifrovací.Tag = Cmd.ImpShifCert;
+			iImportŠifrovací.Tag = Akce.ImportovatŠifrovacíCertifikát;
 
 			// importovat dešifrovací
 			iImportDešifrovací.Caption="Import. dešifrovací";
 			iImportDešifrovací.SmallImageIndex = 7;
-			iImportDešifrovací.Tag = Cmd.ImpDesShifCert;
+			iImportDešifrovací.Tag = Akce.ImportovatDešifrovacíCertifikát;
 
 			//importovat kořenový
 			iImportKořenový.Caption="Importovat kořenový";
 			iImportKořenový.SmallImageIndex = 17;
-			iImportKořenový.Tag = Cmd.ImpKorenCert;
+			iImportKořenový.Tag = Akce.ImportovatCertifikátKořenovéCertifikačníAutority;
 
 			// vybrat šifrovací
 			iVybratŠifrovací.Caption="Vybrat šifrovací"; 
 			iVybratŠifrovací.SmallImageIndex = 3;
-			iVybratŠifrovací.Tag = Cmd.SelectShifCert;
+			iVybratŠifrovací.Tag = Akce.VybratŠifrovacíCertifikát;
 
 			// změnit heslo
 			iZměnitHeslo.Caption="Změnit heslo";
-			iZměnitHeslo.Tag = Cmd.ChangePassKlient;
+			iZměnitHeslo.Tag = Akce.KZměnitHeslo;
 			iZměnitHeslo.SmallImageIndex = 19;
 			#endregion
 

@@ -1,4 +1,3 @@
-using ZallaDor.Ncts.Klient.Properties;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -9,12 +8,10 @@ using DevExpress.XtraEditors;
 using ZallaDor.Framework.Win;
 using System.ServiceProcess;
 using Microsoft.Win32;
-using ZallaDor.Ncts.AppServer.Communication.ErrorLog;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Threading;
 using WinForms = System.Windows.Forms;
 using Drawing = System.Drawing;
-using DotProperties = ZallaDor.Framework.Win.Properties;
 
 namespace ZallaDor.Ncts.Klient
 {

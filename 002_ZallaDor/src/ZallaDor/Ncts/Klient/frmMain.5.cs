@@ -4,27 +4,12 @@ using System.Data.OleDb;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using System.Drawing;
 using DevExpress.XtraEditors.Controls;
 using System.Windows.Forms;
 using System.Management;
-using ZallaDor.SPA.CommonLib;
 using ZallaDor.Framework.Win;
-using ncts.Common;
-using ncts.Tcp;
-using ncts.Common.Constants;
-using ncts.Common.DataTypes;
-using ncts.Common.Header;
-using ncts.Db;
-using ncts.App.Shared;
-using ncts.Common.DataTypes.TableDefinitions;
-using ncts.App.Shared.MessageTypes.Odeslani;
-using ncts.Common.DataTypes.TableDefinitions.Preprava;
 
-using ZallaDor.Adm.AppService;
-using ZallaDor.Ncts.Klient.Forms.Adm;
-using AplikaceDataModel;
 using DevExpress.XtraGrid.Columns;
 
 namespace ZallaDor.Ncts.Klient

@@ -7,7 +7,6 @@ using System.Text;
 using System.Windows.Forms;
 
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.DXErrorProvider;
 
 using ZallaDor.Framework.Win;
 

@@ -10,14 +10,10 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using ICSharpCode.SharpZipLib.Zip;
 using ZallaDor.Framework.Win;
-using Database;
-using Common;
-using Tcp;
 using System.Security.Cryptography.X509Certificates;
 using System.Text.RegularExpressions;
 using DevExpress.XtraNavBar;
 using System.Threading;
-using DokladyCommon;
 
 namespace ZallaDor.Ncts.Klient
 {

@@ -1578,7 +1578,7 @@ namespace ZallaDor.Ncts.Klient
                             {
                                 try
                                 {
-                                    FormLogin formLogin = new FormLogin();
+                                    FormLogin formLogin = fl = new FormLogin();
                                     formLogin.btnOK.Click += new EventHandler(btnOK_Click);
                                     formLogin.ShowDialog();
 
@@ -1745,8 +1745,8 @@ namespace ZallaDor.Ncts.Klient
                             "odesílání zpráv.", "příjem zpráv.",
                             "archiv odeslaných zpráv.", "archiv přijatých zpráv.", "archiv chybných zpráv.",
                             "zprávy o DPH.",
-                            "archiv příloh dovozu",
                             "odesílání zpráv TEST Dovoz",
+                            "archiv příloh dovozu",
                             "daňové doklady dovozu",
                             "archiv příloh vývozu",
                             "archiv příloh tranzitu přijatého",
@@ -2329,6 +2329,7 @@ namespace ZallaDor.Ncts.Klient
                     break;
                 case Akce.OdeslatEMail:
                     {
+                        mapi.Attach(názevLogovacíhoSouboru);
                         SimpleMAPIdotNET.SendForm sendForm = new SimpleMAPIdotNET.SendForm(ref mapi);
                         sendForm.ShowDialog(this);
                     }
