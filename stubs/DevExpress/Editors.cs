@@ -140,10 +140,15 @@ namespace DevExpress.XtraEditors
 		{
 			properties.Změněno += delegate
 			{
-				object vybraná = SelectedItem;
-				Items.Clear();
-				foreach (object položka in properties.Items) Items.Add(položka);
-				if (vybraná != null) SelectedItem = vybraná;
+				object[] položky = new object[Items.Count];
+				Items.CopyTo(položky, 0);
+				if (!System.Linq.Enumerable.SequenceEqual(položky, properties.Items))
+				{
+					object vybraná = SelectedItem;
+					Items.Clear();
+					foreach (object položka in properties.Items) Items.Add(položka);
+					if (vybraná != null) SelectedItem = vybraná;
+				}
 				properties.Appearance.ApplyTo(this);
 			};
 		}
