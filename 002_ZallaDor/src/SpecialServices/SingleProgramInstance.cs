@@ -9,9 +9,10 @@ using System.Windows.Forms;
 namespace SpecialServices
 {
 	/// <summary>
-	/// Zajišťuje, že program běží jen jednou. První instance naslouchá na místním portu odvozeném
-	/// ze jména; další instance port neobsadí (IsSingleInstance je false) a přes RaiseOtherProcess
-	/// požádá první instanci, aby své okno přenesla do popředí.
+	/// Zajišťuje, že program běží jen jednou v relaci uživatele. První instance naslouchá na
+	/// místním portu odvozeném ze jména, uživatele a displeje (X11 DISPLAY; obdoba pojmenovaného
+	/// mutexu platného v jedné relaci); další instance port neobsadí (IsSingleInstance je false)
+	/// a přes RaiseOtherProcess požádá první instanci, aby své okno přenesla do popředí.
 	/// </summary>
 	public class SingleProgramInstance : IDisposable
 	{
@@ -22,7 +23,7 @@ namespace SpecialServices
 		public SingleProgramInstance(string jméno)
 		{
 			this.jméno = jméno;
-			this.port = OdvoďPort(jméno);
+			this.port = OdvoďPort(jméno + "|" + Environment.UserName + "|" + Environment.GetEnvironmentVariable("DISPLAY"));
 			try
 			{
 				listener = new TcpListener(IPAddress.Loopback, port);
@@ -69,10 +70,10 @@ namespace SpecialServices
 		}
 
 		/// <summary>Stálý port v rozsahu 20000–29999 (pod dynamickými porty systému).</summary>
-		private static int OdvoďPort(string jméno)
+		private static int OdvoďPort(string klíč)
 		{
 			uint h = 2166136261;
-			foreach (byte b in Encoding.UTF8.GetBytes(jméno))
+			foreach (byte b in Encoding.UTF8.GetBytes(klíč))
 			{
 				h = (h ^ b) * 16777619;
 			}
