@@ -30,7 +30,9 @@ namespace ZallaDor.Ncts.Klient
             // 
             // serviceController
             // 
-            this.serviceController.ServiceName = "POSTLINE_AppServer";
+            // Pod Mono ServiceController službu neovládá (vyhodí NotImplementedException); název pak zůstane nenastaven
+            // a dotazy na stav služby skončí ve svých větvích catch (aplikační server se hledá jako proces Server98).
+            try { this.serviceController.ServiceName = "POSTLINE_AppServer"; } catch (System.NotImplementedException) { }
             // 
             // timer_StavServeru
             // 
