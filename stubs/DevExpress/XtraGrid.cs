@@ -30,10 +30,10 @@ namespace DevExpress.XtraGrid
 	/// <summary>Shows the rows of DataSource/DataMember in a DataGridView, with the columns of its MainView.</summary>
 	public class GridControl : UserControl, ISupportInitialize
 	{
-		/// <summary>Row handle of the row for adding a new record.</summary>
-		internal const int NewItemRowHandle = -2147483647;
-
 		internal readonly DataGridView Mřížka = new DataGridView();
+
+		/// <summary>The new item row: a click adds an empty record and starts editing it.</summary>
+		readonly Button novýŘádek = new Button();
 		readonly ControlNavigator embeddedNavigator = new ControlNavigator();
 		readonly RepositoryItemCollection repositoryItems = new RepositoryItemCollection();
 		readonly ViewRepositoryCollection viewCollection = new ViewRepositoryCollection();
@@ -56,7 +56,18 @@ namespace DevExpress.XtraGrid
 			Mřížka.CellContentClick += Mřížka_CellContentClick;
 			Mřížka.EditingControlShowing += Mřížka_EditingControlShowing;
 			Mřížka.DataError += delegate (object sender, DataGridViewDataErrorEventArgs e) { e.ThrowException = false; };
+			novýŘádek.Text = "Klepnutím sem přidáte nový řádek";
+			novýŘádek.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			novýŘádek.FlatStyle = FlatStyle.Flat;
+			novýŘádek.FlatAppearance.BorderSize = 0;
+			novýŘádek.ForeColor = System.Drawing.SystemColors.GrayText;
+			novýŘádek.Height = 22;
+			novýŘádek.Dock = DockStyle.Bottom;
+			novýŘádek.TabStop = false;
+			novýŘádek.Visible = false;
+			novýŘádek.Click += delegate { PřidejŘádek(); };
 			Controls.Add(Mřížka);
+			Controls.Add(novýŘádek);
 		}
 
 		public object DataSource
@@ -105,7 +116,7 @@ namespace DevExpress.XtraGrid
 				{
 					PřidejSloupec(gc);
 				}
-				Mřížka.AllowUserToAddRows = pohled.OptionsView.NewItemRowPosition != NewItemRowPosition.None;
+				novýŘádek.Visible = pohled.OptionsView.NewItemRowPosition != NewItemRowPosition.None;
 			}
 			Mřížka.DataMember = dataMember;
 			Mřížka.DataSource = dataSource;
@@ -160,6 +171,22 @@ namespace DevExpress.XtraGrid
 
 		const int DataGridViewBand_MinimálníŠířka = 2;
 
+		/// <summary>Adds an empty record to the bound table and starts editing its first cell.</summary>
+		void PřidejŘádek()
+		{
+			if (dataSource == null || Mřížka.ColumnCount == 0) return;
+			Mřížka.EndEdit();
+			CurrencyManager správce = (CurrencyManager)BindingContext[dataSource, dataMember];
+			správce.EndCurrentEdit();
+			DataView pohled = správce.List as DataView;
+			if (pohled == null) return;
+			pohled.Table.Rows.Add(pohled.Table.NewRow());
+			if (Mřížka.Rows.Count == 0) return;
+			Mřížka.Focus();
+			Mřížka.CurrentCell = Mřížka.Rows[Mřížka.Rows.Count - 1].Cells[0];
+			Mřížka.BeginEdit(true);
+		}
+
 		/// <summary>
 		/// A button of a ButtonEdit column raises the repository item's ButtonClick with a ButtonEdit holding
 		/// the cell value; the editor's value afterwards goes back to the cell.
@@ -184,14 +211,6 @@ namespace DevExpress.XtraGrid
 				if (Equals(nová, hodnota ?? DBNull.Value)) return;
 
 				DataRowView data = řádek.DataBoundItem as DataRowView;
-				if (data == null && řádek.IsNewRow)
-				{
-					// The new item row: the value starts a new record.
-					CurrencyManager správce = (CurrencyManager)BindingContext[Mřížka.DataSource, Mřížka.DataMember];
-					DataView pohled = správce.List as DataView;
-					if (pohled == null) return;
-					data = pohled.AddNew();
-				}
 				if (data == null) return;
 				data[gc.FieldName] = nová;
 				data.EndEdit();
@@ -220,15 +239,10 @@ namespace DevExpress.XtraGrid
 			base.OnLeave(e);
 		}
 
-		/// <summary>Handle of the focused row: its index, or NewItemRowHandle on the new item row, or -1.</summary>
+		/// <summary>Handle of the focused row: its index, or -1.</summary>
 		internal int FokusovanýŘádek
 		{
-			get
-			{
-				DataGridViewRow řádek = Mřížka.CurrentRow;
-				if (řádek == null) return -1;
-				return řádek.IsNewRow ? NewItemRowHandle : řádek.Index;
-			}
+			get { return Mřížka.CurrentRow == null ? -1 : Mřížka.CurrentRow.Index; }
 		}
 
 		internal DataRow ŘádekDat(int handle)
