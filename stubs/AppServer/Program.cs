@@ -4,6 +4,7 @@ using System.Collections;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Http;
@@ -56,7 +57,8 @@ namespace ZallaDor.Ncts.AppServer
 
 			úložiště.Loguj("Aplikační server spuštěn: http://127.0.0.1:" + port + "/AppServer.rem (proces " + Process.GetCurrentProcess().Id + ")");
 
-			// Spouštěcí proces (kopie Mono) čeká na server; skončí-li, skončí i server.
+			// Spouštěcí proces (mono-sgen) čeká na server; skončí-li dřív (např. zastaven v terminálu),
+			// skončí i server.
 			string rodič = Environment.GetEnvironmentVariable(ProměnnáRodič);
 			int idRodiče;
 			if (rodič != null && Int32.TryParse(rodič, out idRodiče))
@@ -66,7 +68,7 @@ namespace ZallaDor.Ncts.AppServer
 					Thread.Sleep(1000);
 				}
 				úložiště.Loguj("Spouštěcí proces skončil, aplikační server končí.");
-				return 0;
+				Environment.Exit(0);
 			}
 
 			Thread.Sleep(Timeout.Infinite);
@@ -137,9 +139,23 @@ namespace ZallaDor.Ncts.AppServer
 			info.UseShellExecute = false;
 			info.EnvironmentVariables[ProměnnáRodič] = Process.GetCurrentProcess().Id.ToString();
 			Process server = Process.Start(info);
-			server.WaitForExit();
-			return server.ExitCode;
+
+			// Ukončený server odklidí jádro hned (SIGCHLD ignorován), nezůstane po něm ani na chvíli
+			// "zombie"; Process.WaitForExit jiného procesu (konzole po Kill) by na něm pod Mono
+			// vrátilo false. Konec serveru se proto zjišťuje z /proc.
+			signal(SIGCHLD, SIG_IGN);
+			while (ProcesBěží(server.Id))
+			{
+				Thread.Sleep(200);
+			}
+			return 0;
 		}
+
+		const int SIGCHLD = 17;
+		static readonly IntPtr SIG_IGN = new IntPtr(1);
+
+		[DllImport("libc")]
+		static extern IntPtr signal(int signum, IntPtr handler);
 
 		/// <summary>
 		/// Proces běží, má-li záznam v /proc a není to jen nesebraný ukončený proces (stav Z).
