@@ -67,18 +67,18 @@ namespace ZallaDor.Ncts.AppServer
 		}
 
 		/// <summary>
-		/// Konzole volá každou sekundu; zapíše se poslední kontakt, do logu nejvýš jednou za minutu
-		/// s počtem volání.
+		/// Konzole volá každou sekundu; poslední kontakt spojení se zaznamená vždy, k uživateli
+		/// a do logu (s počtem volání) nejvýš jednou za minutu.
 		/// </summary>
 		public void KeepAliveAC()
 		{
 			posledníKontakt = DateTime.Now;
-			úložiště.ZaznamenejKontakt(přihlášený.Id, null);
 			int počet = Interlocked.Increment(ref keepAliveBezZápisu);
 			if (posledníKontakt - posledníZápisKeepAlive >= TimeSpan.FromMinutes(1))
 			{
 				posledníZápisKeepAlive = posledníKontakt;
 				Interlocked.Exchange(ref keepAliveBezZápisu, 0);
+				úložiště.ZaznamenejKontakt(přihlášený.Id, null);
 				Loguj("KeepAliveAC (" + počet + "x od posledního zápisu)");
 			}
 		}
