@@ -65,7 +65,7 @@ namespace DevExpress.XtraEditors
 	/// <summary>Text box with buttons at its right edge; a button click raises ButtonClick.</summary>
 	public class ButtonEdit : TextEdit
 	{
-		Button[] tlačítka = new Button[0];
+		SimpleButton[] tlačítka = new SimpleButton[0];
 		EditorButton[] zobrazená = new EditorButton[0];
 
 		internal override RepositoryItemTextEdit VytvořVlastnosti() { return new RepositoryItemButtonEdit(); }
@@ -92,16 +92,17 @@ namespace DevExpress.XtraEditors
 			Properties.Buttons.CopyTo(nová, 0);
 			if (System.Linq.Enumerable.SequenceEqual(nová, zobrazená)) return;
 			zobrazená = nová;
-			foreach (Button b in tlačítka)
+			foreach (SimpleButton b in tlačítka)
 			{
 				Controls.Remove(b);
 				b.Dispose();
 			}
-			tlačítka = new Button[Properties.Buttons.Count];
+			tlačítka = new SimpleButton[nová.Length];
 			for (int i = 0; i < tlačítka.Length; i++)
 			{
 				EditorButton eb = nová[i];
-				Button b = new TlačítkoEditoru(eb.Nápis);
+				SimpleButton b = new SimpleButton();
+				b.Text = eb.Nápis;
 				b.Width = eb.Šířka > 0 ? eb.Šířka : 20;
 				b.Dock = DockStyle.Right;
 				b.Enabled = eb.Povolené;
@@ -114,21 +115,6 @@ namespace DevExpress.XtraEditors
 				tlačítka[i] = b;
 				Controls.Add(b);
 			}
-		}
-	}
-
-	/// <summary>Button of a ButtonEdit; its sign is drawn over the whole face, as the button is low.</summary>
-	class TlačítkoEditoru : Button
-	{
-		readonly string značka;
-
-		public TlačítkoEditoru(string značka) { this.značka = značka; }
-
-		protected override void OnPaint(PaintEventArgs e)
-		{
-			base.OnPaint(e);
-			TextRenderer.DrawText(e.Graphics, značka, Font, ClientRectangle, Enabled ? ForeColor : System.Drawing.SystemColors.GrayText,
-				TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPadding | TextFormatFlags.NoPrefix);
 		}
 	}
 

@@ -301,5 +301,54 @@ namespace DevExpress.XtraEditors
 		}
 
 		public string ToolTip { get; set; }
+
+		bool stisknuto;
+
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			base.OnMouseDown(e);
+			if (e.Button == MouseButtons.Left) { stisknuto = true; Invalidate(); }
+		}
+
+		protected override void OnMouseUp(MouseEventArgs e)
+		{
+			base.OnMouseUp(e);
+			stisknuto = false;
+			Invalidate();
+		}
+
+		/// <summary>
+		/// A button lower than its text with the border (the usual 20 pixels) is drawn here, because the
+		/// WinForms painter under Mono leaves out a text that does not fit.
+		/// </summary>
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			if (ClientSize.Height - 8 >= Font.Height)
+			{
+				base.OnPaint(e);
+				return;
+			}
+			Rectangle r = ClientRectangle;
+			if (FlatStyle == FlatStyle.Flat)
+			{
+				using (Brush b = new SolidBrush(BackColor)) e.Graphics.FillRectangle(b, r);
+				ControlPaint.DrawBorder(e.Graphics, r, SystemColors.ControlDark, ButtonBorderStyle.Solid);
+			}
+			else
+			{
+				ControlPaint.DrawButton(e.Graphics, r, stisknuto ? ButtonState.Pushed : ButtonState.Normal);
+			}
+			Rectangle text = r;
+			if (Image != null)
+			{
+				int y = r.Y + (r.Height - Image.Height) / 2;
+				e.Graphics.DrawImage(Image, r.X + 3, y, Image.Width, Image.Height);
+				text = new Rectangle(r.X + Image.Width + 5, r.Y, Math.Max(0, r.Width - Image.Width - 5), r.Height);
+			}
+			if (stisknuto) text.Offset(1, 1);
+			TextRenderer.DrawText(e.Graphics, Text, Font, text, Enabled ? ForeColor : SystemColors.GrayText,
+				TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPadding | TextFormatFlags.SingleLine);
+			if (Focused && ShowFocusCues) ControlPaint.DrawFocusRectangle(e.Graphics, Rectangle.Inflate(r, -3, -3));
+		}
 	}
 }

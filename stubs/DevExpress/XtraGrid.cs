@@ -33,7 +33,7 @@ namespace DevExpress.XtraGrid
 		internal readonly DataGridView Mřížka = new DataGridView();
 
 		/// <summary>The new item row: a click adds an empty record and starts editing it.</summary>
-		readonly Button novýŘádek = new Button();
+		readonly Label novýŘádek = new Label();
 		readonly ControlNavigator embeddedNavigator = new ControlNavigator();
 		readonly RepositoryItemCollection repositoryItems = new RepositoryItemCollection();
 		readonly ViewRepositoryCollection viewCollection = new ViewRepositoryCollection();
@@ -58,12 +58,12 @@ namespace DevExpress.XtraGrid
 			Mřížka.DataError += delegate (object sender, DataGridViewDataErrorEventArgs e) { e.ThrowException = false; };
 			novýŘádek.Text = "Klepnutím sem přidáte nový řádek";
 			novýŘádek.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			novýŘádek.FlatStyle = FlatStyle.Flat;
-			novýŘádek.FlatAppearance.BorderSize = 0;
+			novýŘádek.BorderStyle = BorderStyle.FixedSingle;
+			novýŘádek.BackColor = System.Drawing.SystemColors.Window;
+			novýŘádek.Cursor = Cursors.Hand;
 			novýŘádek.ForeColor = System.Drawing.SystemColors.GrayText;
 			novýŘádek.Height = 22;
 			novýŘádek.Dock = DockStyle.Bottom;
-			novýŘádek.TabStop = false;
 			novýŘádek.Visible = false;
 			novýŘádek.Click += delegate { PřidejŘádek(); };
 			Controls.Add(Mřížka);
