@@ -42,6 +42,9 @@ namespace DevExpress.XtraGrid
 		BaseView mainView;
 		int inicializace;
 
+		/// <summary>The narrowest column a DataGridView allows.</summary>
+		const int NejmenšíŠířkaSloupce = 2;
+
 		/// <summary>Grid column of each DataGridView column; for a button column, the column it belongs to.</summary>
 		readonly Dictionary<DataGridViewColumn, GridColumn> sloupce = new Dictionary<DataGridViewColumn, GridColumn>();
 		readonly HashSet<DataGridViewColumn> tlačítkovéSloupce = new HashSet<DataGridViewColumn>();
@@ -146,7 +149,7 @@ namespace DevExpress.XtraGrid
 			sloupec.Name = gc.Name;
 			sloupec.HeaderText = gc.Caption;
 			sloupec.DataPropertyName = gc.FieldName;
-			if (gc.MinWidth > DataGridViewBand_MinimálníŠířka) sloupec.MinimumWidth = gc.MinWidth;
+			if (gc.MinWidth > NejmenšíŠířkaSloupce) sloupec.MinimumWidth = gc.MinWidth;
 			if (gc.Width > 0) sloupec.Width = Math.Max(gc.Width, sloupec.MinimumWidth);
 			Mřížka.Columns.Add(sloupec);
 			sloupce[sloupec] = gc;
@@ -168,8 +171,6 @@ namespace DevExpress.XtraGrid
 				}
 			}
 		}
-
-		const int DataGridViewBand_MinimálníŠířka = 2;
 
 		/// <summary>Adds an empty record to the bound table and starts editing its first cell.</summary>
 		void PřidejŘádek()
