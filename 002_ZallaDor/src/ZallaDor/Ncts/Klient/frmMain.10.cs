@@ -17,7 +17,7 @@ namespace ZallaDor.Ncts.Klient
 		/// <summary>
 		/// Hodnota klíče z oddílu &lt;appSettings&gt; konfiguračního souboru; prázdný řetězec, když klíč nebo soubor chybí.
 		/// </summary>
-		private string PřečtiHodnotuVKonfiguračnímSouboru(string soubor, string klíč)
+		private static string PřečtiHodnotuVKonfiguračnímSouboru(string soubor, string klíč)
 		{
 			return PřečtiHodnotuVKonfiguračnímSouboru(soubor, klíč, false);
 		}
@@ -26,7 +26,7 @@ namespace ZallaDor.Ncts.Klient
 		/// Hodnota klíče z oddílu &lt;appSettings&gt; konfiguračního souboru.
 		/// </summary>
 		/// <param name="nullKdyžChybí">true - chybějící klíč (nebo soubor) vrací null, false - prázdný řetězec</param>
-		private string PřečtiHodnotuVKonfiguračnímSouboru(string soubor, string klíč, bool nullKdyžChybí)
+		private static string PřečtiHodnotuVKonfiguračnímSouboru(string soubor, string klíč, bool nullKdyžChybí)
 		{
 			XmlElement záznam = null;
 			if (File.Exists(soubor))
@@ -47,10 +47,9 @@ namespace ZallaDor.Ncts.Klient
 		/// Nastaví hodnotu klíče v oddílu &lt;appSettings&gt;; chybějící klíč (i oddíl) přidá.
 		/// Chybějící soubor nebo soubor, který není konfiguračním souborem, skončí výjimkou.
 		/// </summary>
-		private void ZapišHodnotuDoKonfiguračníhoSouboru(string soubor, string klíč, string hodnota)
+		private static void ZapišHodnotuDoKonfiguračníhoSouboru(string soubor, string klíč, string hodnota)
 		{
 			XmlDocument dokument = new XmlDocument();
-			dokument.PreserveWhitespace = true;
 			dokument.Load(soubor);
 
 			XmlElement appSettings = NajdiAppSettings(dokument, true);
@@ -69,10 +68,9 @@ namespace ZallaDor.Ncts.Klient
 		/// <summary>
 		/// Odstraní uvedené klíče z oddílu &lt;appSettings&gt;; klíče, které v souboru nejsou, přeskočí.
 		/// </summary>
-		private void VymažKlíčeZKonfiguračníhoSouboru(string soubor, params string[] klíče)
+		private static void VymažKlíčeZKonfiguračníhoSouboru(string soubor, params string[] klíče)
 		{
 			XmlDocument dokument = new XmlDocument();
-			dokument.PreserveWhitespace = true;
 			dokument.Load(soubor);
 
 			XmlElement appSettings = NajdiAppSettings(dokument, false);
