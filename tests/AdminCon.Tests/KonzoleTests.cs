@@ -20,7 +20,8 @@ namespace AdminCon.Tests
 			ProcessStartInfo spuštění = new ProcessStartInfo(mono ? "mono" : program, mono ? "\"" + program + "\"" : "")
 			{
 				UseShellExecute = false,
-				RedirectStandardOutput = true, RedirectStandardError = true,
+				RedirectStandardOutput = true,
+				RedirectStandardError = true,
 				StandardOutputEncoding = Encoding.UTF8,
 				WorkingDirectory = Path.GetDirectoryName(program)
 			};
