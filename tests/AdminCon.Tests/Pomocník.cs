@@ -1,5 +1,8 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using Xunit;
 
@@ -23,6 +26,47 @@ namespace AdminCon.Tests
 			vlákno.Join();
 			if (chyba != null)
 				throw new Exception("Chyba na vlákně formuláře", chyba);
+		}
+
+		/// <summary>
+		/// Spustí konzoli v podprocesu (Program) ze složky testů, volitelně se scénářem "Třída.Metoda", a vrátí řádky
+		/// jeho výstupu. Konfigurační soubory vedle programu se po skončení vrátí do původního stavu.
+		/// </summary>
+		public static string[] SpusťKonzoli(string scénář = null)
+		{
+			string program = new Uri(typeof(Pomocník).Assembly.CodeBase).LocalPath;
+			string složka = Path.GetDirectoryName(program);
+			string[] konfigurace = { "AppServer.exe.config", "POSTLINE.exe.config", "AdminCon.Tests.exe.config" };
+			string[] původní = Array.ConvertAll(konfigurace, k => File.Exists(Path.Combine(složka, k)) ? File.ReadAllText(Path.Combine(složka, k)) : null);
+			bool mono = Type.GetType("Mono.Runtime") != null;
+			string argumenty = "\"" + program + "\" " + (scénář ?? "");
+			ProcessStartInfo spuštění = new ProcessStartInfo(mono ? "mono" : program, mono ? argumenty : scénář ?? "")
+			{
+				UseShellExecute = false,
+				RedirectStandardOutput = true,
+				RedirectStandardError = true,
+				StandardOutputEncoding = Encoding.UTF8,
+				WorkingDirectory = složka
+			};
+			try
+			{
+				using (Process proces = Process.Start(spuštění))
+				{
+					string výstup = proces.StandardOutput.ReadToEnd();
+					if (!proces.WaitForExit(120000) || proces.ExitCode != 0)
+						throw new Exception("Konzole skončila chybou: " + výstup + proces.StandardError.ReadToEnd());
+					return výstup.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+				}
+			}
+			finally
+			{
+				for (int i = 0; i < konfigurace.Length; i++)
+				{
+					string cesta = Path.Combine(složka, konfigurace[i]);
+					if (původní[i] != null) File.WriteAllText(cesta, původní[i]);
+					else if (File.Exists(cesta)) File.Delete(cesta);
+				}
+			}
 		}
 
 		public static T Pole<T>(object objekt, string název)
