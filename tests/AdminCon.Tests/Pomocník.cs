@@ -4,6 +4,7 @@ using System.IO;
 using System.Reflection;
 using System.Text;
 using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -66,6 +67,43 @@ namespace AdminCon.Tests
 					if (původní[i] != null) File.WriteAllText(cesta, původní[i]);
 					else if (File.Exists(cesta)) File.Delete(cesta);
 				}
+			}
+		}
+
+		/// <summary>
+		/// Obslouží okna (dialogy, hlášení), která se otevřou nad konzolí: časovač na vlákně formulářů každé nové viditelné
+		/// okno kromě hlavního předá obsluze jednou. Obsluha okno zavře (např. DialogResult) nebo vyplní a potvrdí.
+		/// Vrácený časovač se zastaví Dispose.
+		/// </summary>
+		public static System.Windows.Forms.Timer PřiDialogu(Form hlavní, Action<Form> obsluha)
+		{
+			var obsloužená = new System.Collections.Generic.List<Form>();
+			var časovač = new System.Windows.Forms.Timer { Interval = 100 };
+			časovač.Tick += delegate
+			{
+				foreach (Form okno in new System.Collections.ArrayList(Application.OpenForms))
+				{
+					if (okno != hlavní && okno.Visible && !obsloužená.Contains(okno))
+					{
+						obsloužená.Add(okno);
+						obsluha(okno);
+					}
+				}
+			};
+			časovač.Start();
+			return časovač;
+		}
+
+		/// <summary>Zavolá neveřejnou (i veřejnou) instanční metodu objektu a předá její výjimku.</summary>
+		public static object Volej(object objekt, string metoda, params object[] argumenty)
+		{
+			try
+			{
+				return objekt.GetType().GetMethod(metoda, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(objekt, argumenty);
+			}
+			catch (TargetInvocationException ex)
+			{
+				throw ex.InnerException;
 			}
 		}
 
