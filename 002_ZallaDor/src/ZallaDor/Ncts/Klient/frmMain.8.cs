@@ -199,10 +199,11 @@ namespace ZallaDor.Ncts.Klient
                             pole = Process.GetProcessesByName("Server98.vshost");
                         }
                         // Only the first matching process is checked. A process that exists but
-                        // does not respond counts as stopped.
+                        // does not respond counts as stopped; under Mono, where Responding is
+                        // always false, a process that has not exited counts as running.
                         if (pole.Length > 0)
                         {
-                            spuštěn = pole[0].Responding;
+                            spuštěn = pole[0].Responding || Type.GetType("Mono.Runtime") != null && !pole[0].HasExited;
                         }
                         else
                         {
