@@ -1,4 +1,6 @@
+using System.Windows.Forms;
 using Xunit;
+using ZallaDor.Ncts.Klient;
 
 namespace AdminCon.Tests
 {
@@ -15,6 +17,24 @@ namespace AdminCon.Tests
 				"PostLine - Administrační konzole verze 1.0.0.0",
 				"Aplikační server|Adresáře|Správa certifikátů|Klient - PostLine",
 				"Aplikační server" }, Pomocník.SpusťKonzoli());
+		}
+	
+
+		/// <summary>A14: Nápověda → O programu otevře modální okno s názvem aplikace; zavře se a konzole běží dál.</summary>
+		[Fact]
+		public void OProgramu_OtevřeModálníOknoSNázvem()
+		{
+			Assert.Equal(new[] { "POSTLINE|True|False" }, Pomocník.SpusťKonzoli("KonzoleTests.OProgramu"));
+		}
+
+		static string OProgramu(frmMain konzole)
+		{
+			string okno = "";
+			using (Pomocník.PřiDialogu(konzole, o => { okno = o.Text + "|" + o.Modal; o.Close(); }))
+			{
+				Pomocník.Volej(konzole, "menuItem_OProgramu_Click", konzole, System.EventArgs.Empty);
+			}
+			return okno + "|" + konzole.IsDisposed;
 		}
 	}
 }
