@@ -1427,9 +1427,11 @@ namespace ZallaDor.Ncts.Klient
                                 if (procesy.Length > 0)
                                 {
                                     // Only the first process found is killed; WaitForExit waits at
-                                    // most 3000 ms for it to end.
+                                    // most 3000 ms for it to end. Under Mono it returns false at once
+                                    // for a process the console did not start, so there the wait is
+                                    // for the process to leave the list of Server98 processes.
                                     procesy[0].Kill();
-                                    if (procesy[0].WaitForExit(3000) == true)
+                                    if (procesy[0].WaitForExit(3000) == true || Type.GetType("Mono.Runtime") != null && System.Threading.SpinWait.SpinUntil(() => !Array.Exists(System.Diagnostics.Process.GetProcessesByName("Server98", "."), p => p.Id == procesy[0].Id), 3000))
                                     {
                                         DevExpress.XtraEditors.XtraMessageBox.Show("Aplikační server byl úspěšně zastaven.", "Aplikační server", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                     }
@@ -1478,7 +1480,8 @@ namespace ZallaDor.Ncts.Klient
                                 if (procesy.Length > 0)
                                 {
                                     procesy[0].Kill();
-                                    if (procesy[0].WaitForExit(3000) == true)
+                                    // Under Mono see Zastavit.
+                                    if (procesy[0].WaitForExit(3000) == true || Type.GetType("Mono.Runtime") != null && System.Threading.SpinWait.SpinUntil(() => !Array.Exists(System.Diagnostics.Process.GetProcessesByName("Server98", "."), p => p.Id == procesy[0].Id), 3000))
                                     {
                                         DevExpress.XtraEditors.XtraMessageBox.Show("Aplikační server byl úspěšně zastaven.", "Aplikační server", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                     }
