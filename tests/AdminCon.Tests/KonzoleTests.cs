@@ -1,3 +1,7 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using ZallaDor.Ncts.Klient;
@@ -19,6 +23,34 @@ namespace AdminCon.Tests
 				"Aplikační server" }, Pomocník.SpusťKonzoli());
 		}
 	
+
+		/// <summary>A1: druhé spuštění AdminCon.exe neotevře další okno, předá se prvnímu a skončí; první běží dál.</summary>
+		[Fact]
+		public void DruhéSpuštění_SkončíAPrvníBěžíDál()
+		{
+			string exe = Path.Combine(Path.GetDirectoryName(new Uri(typeof(KonzoleTests).Assembly.CodeBase).LocalPath), "AdminCon.exe");
+			Func<Process> spusť = () => Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, WorkingDirectory = Path.GetTempPath() });
+			Assert.False(Pomocník.SObnovouKonfigurace(() =>
+			{
+				using (Process první = spusť())
+				{
+					try
+					{
+						Thread.Sleep(8000);
+						using (Process druhé = spusť())
+						{
+							Assert.True(druhé.WaitForExit(30000), "druhé spuštění zůstalo běžet");
+							Assert.Equal(0, druhé.ExitCode);
+						}
+						return první.HasExited;
+					}
+					finally
+					{
+						if (!první.HasExited) první.Kill();
+					}
+				}
+			}), "první spuštění skončilo");
+		}
 
 		/// <summary>A14: Nápověda → O programu otevře modální okno s názvem aplikace; zavře se a konzole běží dál.</summary>
 		[Fact]

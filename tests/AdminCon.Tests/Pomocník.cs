@@ -36,9 +36,6 @@ namespace AdminCon.Tests
 		public static string[] SpusťKonzoli(string scénář = null)
 		{
 			string program = new Uri(typeof(Pomocník).Assembly.CodeBase).LocalPath;
-			string složka = Path.GetDirectoryName(program);
-			string[] konfigurace = { "AppServer.exe.config", "POSTLINE.exe.config", "AdminCon.Tests.exe.config" };
-			string[] původní = Array.ConvertAll(konfigurace, k => File.Exists(Path.Combine(složka, k)) ? File.ReadAllText(Path.Combine(složka, k)) : null);
 			bool mono = Type.GetType("Mono.Runtime") != null;
 			string argumenty = "\"" + program + "\" " + (scénář ?? "");
 			ProcessStartInfo spuštění = new ProcessStartInfo(mono ? "mono" : program, mono ? argumenty : scénář ?? "")
@@ -47,9 +44,9 @@ namespace AdminCon.Tests
 				RedirectStandardOutput = true,
 				RedirectStandardError = true,
 				StandardOutputEncoding = Encoding.UTF8,
-				WorkingDirectory = složka
+				WorkingDirectory = Path.GetDirectoryName(program)
 			};
-			try
+			return SObnovouKonfigurace(() =>
 			{
 				using (Process proces = Process.Start(spuštění))
 				{
@@ -58,6 +55,18 @@ namespace AdminCon.Tests
 						throw new Exception("Konzole skončila chybou: " + výstup + proces.StandardError.ReadToEnd());
 					return výstup.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
 				}
+			});
+		}
+
+		/// <summary>Provede akci a konfigurační soubory vedle programu ve složce testů pak vrátí do původního stavu.</summary>
+		public static T SObnovouKonfigurace<T>(Func<T> akce)
+		{
+			string složka = Path.GetDirectoryName(new Uri(typeof(Pomocník).Assembly.CodeBase).LocalPath);
+			string[] konfigurace = { "AppServer.exe.config", "POSTLINE.exe.config", "AdminCon.Tests.exe.config", "AdminCon.exe.config" };
+			string[] původní = Array.ConvertAll(konfigurace, k => File.Exists(Path.Combine(složka, k)) ? File.ReadAllText(Path.Combine(složka, k)) : null);
+			try
+			{
+				return akce();
 			}
 			finally
 			{
