@@ -381,10 +381,9 @@ namespace ZallaDor.Ncts.Klient
 
     private void btnEditaceOK_Click(System.Object sender, System.EventArgs e)
     {
-      // The dialog is taken from the clicked button's parent. The using block disposes it when
-      // validation passes and the dialog is closed. On an early return it is disposed too, while
-      // still shown.
-      using (frmEditUser fl = (frmEditUser) ((Control)(sender)).Parent)
+      // The dialog is taken from the clicked button's parent. On an early return it stays open
+      // so that the marked field can be corrected; it is closed when validation passes.
+      frmEditUser fl = (frmEditUser) ((Control)(sender)).Parent;
       {
         // This holds the first invalid field, so the focus goes to the topmost error even when
         // several fields fail.
