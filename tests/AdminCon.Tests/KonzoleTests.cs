@@ -19,7 +19,7 @@ namespace AdminCon.Tests
 		{
 			Assert.Equal(new[] {
 				"PostLine - Administrační konzole verze 1.0.0.0",
-				"Aplikační server|Adresáře|Správa certifikátů|Klient - PostLine",
+				"Aplikační server|Adresáře|Správa certifikátů|Časová razítka|Klient - PostLine",
 				"Aplikační server" }, Pomocník.SpusťKonzoli());
 		}
 	

@@ -166,6 +166,7 @@ namespace ZallaDor.Ncts.Klient
 					{
 						ZobrazAExpanduj(this.gTimeStamper, true);
 					}
+					miTimeStamper.Enabled = true;
 					break;
 				case Skupina.Klient:
 					if (!SkupinaZobrazena(this.gKlient))

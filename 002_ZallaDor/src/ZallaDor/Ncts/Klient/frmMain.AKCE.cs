@@ -1051,6 +1051,7 @@ namespace ZallaDor.Ncts.Klient
 
                                     ZobrazSkupinuVSideBarControlu(Skupina.AdresářeAS);
                                     ZobrazSkupinuVSideBarControlu(Skupina.SprávaCertifikátů);
+                                    ZobrazSkupinuVSideBarControlu(Skupina.TimeStamper);
 
                                     // Lets the sidebar groups repaint before the three loaders
                                     // below, which read the config file and can take noticeable

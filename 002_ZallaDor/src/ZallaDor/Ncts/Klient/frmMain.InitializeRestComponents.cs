@@ -497,6 +497,7 @@ namespace ZallaDor.Ncts.Klient
             this.buttonEdit_AS_Jméno.Size = new System.Drawing.Size(112, 20);
             this.buttonEdit_AS_Jméno.TabIndex = 0;
             this.buttonEdit_AS_Jméno.Leave += new System.EventHandler(this.buttonEdit_AS_Jméno_Leave);
+            this.buttonEdit_AS_Jméno.EditValueChanged += new System.EventHandler(this.buttonEdit_AS_Jméno_ValueChanged);
             this.label30.Location = new System.Drawing.Point(26, 46);
             this.label30.Name = "label30";
             this.label30.Size = new System.Drawing.Size(35, 13);
