@@ -2315,10 +2315,11 @@ namespace ZallaDor.Ncts.Klient
                             }
 
                             // Each file is read whole into memory with a single Read call, which
-                            // assumes the stream returns all bytes at once; the file stream is not
-                            // closed here.
+                            // assumes the stream returns all bytes at once; the file is closed right
+                            // after, so the next log export can write it again.
                             byte[] buffer = new byte[fileStream.Length];
                             fileStream.Read(buffer, 0, buffer.Length);
+                            fileStream.Close();
 
 
                             // The entry name is the path exactly as given, so archive entries keep
