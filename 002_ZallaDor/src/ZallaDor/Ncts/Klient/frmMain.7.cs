@@ -382,7 +382,7 @@ namespace ZallaDor.Ncts.Klient
     private void btnEditaceOK_Click(System.Object sender, System.EventArgs e)
     {
       // The dialog is taken from the clicked button's parent. On an early return it stays open
-      // so that the marked field can be corrected; it is closed when validation passes.
+      // so that the marked field can be corrected; it is closed and disposed when validation passes.
       frmEditUser fl = (frmEditUser) ((Control)(sender)).Parent;
       {
         // This holds the first invalid field, so the focus goes to the topmost error even when
@@ -441,6 +441,7 @@ namespace ZallaDor.Ncts.Klient
         }
 
         fl.Close();
+        fl.Dispose();
       }
     }
 
