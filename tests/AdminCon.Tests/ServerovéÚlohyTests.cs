@@ -169,6 +169,8 @@ namespace AdminCon.Tests
 			finally
 			{
 				if (Directory.Exists(outbox)) Directory.Delete(outbox, true);
+				File.Delete(Path.Combine(Server98Proces.SložkaTestů, "POSTLINELog.zip"));
+				File.Delete(Path.Combine(Server98Proces.SložkaTestů, "POSTLINESQLLog.dat"));
 			}
 		}
 
