@@ -106,7 +106,9 @@ namespace ZallaDor.Ncts.AppServer
 			{
 				File.AppendAllText(Path.Combine(Složka, SouborLogu), řádek + Environment.NewLine);
 			}
-			Console.WriteLine(řádek);
+			// Do terminálu, ze kterého byl server spuštěn; výstup přesměrovaný spouštějícím programem (konzolí) se nezatěžuje.
+			if (!Console.IsOutputRedirected)
+				Console.WriteLine(řádek);
 		}
 
 		/// <summary>Posledních ŘádkůStručnéhoLogu řádků logu.</summary>

@@ -50,10 +50,16 @@ namespace AdminCon.Tests
 			{
 				using (Process proces = Process.Start(spuštění))
 				{
-					string výstup = proces.StandardOutput.ReadToEnd();
-					if (!proces.WaitForExit(120000) || proces.ExitCode != 0)
-						throw new Exception("Konzole skončila chybou: " + výstup + proces.StandardError.ReadToEnd());
-					return výstup.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+					var výstup = proces.StandardOutput.ReadToEndAsync();
+					var chyby = proces.StandardError.ReadToEndAsync();
+					if (!proces.WaitForExit(180000))
+					{
+						proces.Kill();
+						throw new TimeoutException("Konzole se scénářem " + scénář + " neskončila.");
+					}
+					if (proces.ExitCode != 0)
+						throw new Exception("Konzole skončila chybou: " + výstup.Result + chyby.Result);
+					return výstup.Result.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
 				}
 			});
 		}
