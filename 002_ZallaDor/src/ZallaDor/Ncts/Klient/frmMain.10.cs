@@ -239,6 +239,16 @@ namespace ZallaDor.Ncts.Klient
 		}
 
 		/// <summary>
+		/// true, když ukončený proces aplikačního serveru skončí do 3 s. Pod Mono vrací WaitForExit pro proces, který
+		/// konzole nespustila, false hned; tam se čeká, až proces zmizí ze seznamu procesů Server98.
+		/// </summary>
+		private static bool ServerSkončil(Process proces)
+		{
+			return proces.WaitForExit(3000) || Type.GetType("Mono.Runtime") != null
+				&& System.Threading.SpinWait.SpinUntil(() => !Array.Exists(Process.GetProcessesByName("Server98", "."), p => p.Id == proces.Id), 3000);
+		}
+
+		/// <summary>
 		/// Databáze přihlášeného spojení; null, když nikdo přihlášen není.
 		/// </summary>
 		private Databáze GetDatabaseRef()

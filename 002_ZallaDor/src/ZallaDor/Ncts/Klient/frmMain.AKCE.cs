@@ -1428,11 +1428,9 @@ namespace ZallaDor.Ncts.Klient
                                 if (procesy.Length > 0)
                                 {
                                     // Only the first process found is killed; WaitForExit waits at
-                                    // most 3000 ms for it to end. Under Mono it returns false at once
-                                    // for a process the console did not start, so there the wait is
-                                    // for the process to leave the list of Server98 processes.
+                                    // most 3000 ms for it to end (ServerSkončil).
                                     procesy[0].Kill();
-                                    if (procesy[0].WaitForExit(3000) == true || Type.GetType("Mono.Runtime") != null && System.Threading.SpinWait.SpinUntil(() => !Array.Exists(System.Diagnostics.Process.GetProcessesByName("Server98", "."), p => p.Id == procesy[0].Id), 3000))
+                                    if (ServerSkončil(procesy[0]))
                                     {
                                         DevExpress.XtraEditors.XtraMessageBox.Show("Aplikační server byl úspěšně zastaven.", "Aplikační server", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                     }
@@ -1481,8 +1479,7 @@ namespace ZallaDor.Ncts.Klient
                                 if (procesy.Length > 0)
                                 {
                                     procesy[0].Kill();
-                                    // Under Mono see Zastavit.
-                                    if (procesy[0].WaitForExit(3000) == true || Type.GetType("Mono.Runtime") != null && System.Threading.SpinWait.SpinUntil(() => !Array.Exists(System.Diagnostics.Process.GetProcessesByName("Server98", "."), p => p.Id == procesy[0].Id), 3000))
+                                    if (ServerSkončil(procesy[0]))
                                     {
                                         DevExpress.XtraEditors.XtraMessageBox.Show("Aplikační server byl úspěšně zastaven.", "Aplikační server", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                     }
