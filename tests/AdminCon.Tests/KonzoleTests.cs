@@ -36,7 +36,7 @@ namespace AdminCon.Tests
 				{
 					try
 					{
-						Thread.Sleep(8000);
+						Thread.Sleep(12000);
 						using (Process druhé = spusť())
 						{
 							Assert.True(druhé.WaitForExit(30000), "druhé spuštění zůstalo běžet");
