@@ -115,7 +115,7 @@ namespace AdminCon.Tests
 
 				jméno.Text = "jiny";
 				Klik(k, "button_AS_Zrušit_Click");
-				v.Add("zrušeno " + jméno.Text);
+				v.Add("zrušeno " + jméno.Text + " " + uložit.Enabled);
 
 				jméno.Text = "";
 				Klik(k, "buttonEdit_AS_Jméno_Leave");

@@ -11,7 +11,7 @@ namespace AdminCon.Tests
 		[Fact]
 		public void AplikačníServer_PřihlášeníKDatabázi()
 		{
-			Assert.Equal("načteno postline False\npo změně True\nuloženo sa_test Tajne1 true False\nzrušeno sa_test\n" +
+			Assert.Equal("načteno postline False\npo změně True\nuloženo sa_test Tajne1 true False\nzrušeno sa_test False\n" +
 				"prázdné: Není uvedeno přihlašovací jméno k datovému stroji.\nintegrované: |False\nklíče null null null", Spusť("AplikačníServer"));
 		}
 

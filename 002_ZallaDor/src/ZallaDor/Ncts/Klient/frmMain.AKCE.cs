@@ -1073,8 +1073,7 @@ namespace ZallaDor.Ncts.Klient
 
 
                             // The enabled state of these buttons is only reset when no flag was
-                            // passed; Akce.Původní passes true so this block is skipped on that
-                            // path.
+                            // passed.
                             if (neVolejNačteník == false)
                             {
                                 button_AS_Uložit.Enabled = false;
@@ -1301,9 +1300,7 @@ namespace ZallaDor.Ncts.Klient
                         pnlAplikačníServer.Dock = DockStyle.Fill;
                         this.aktivníPanel = pnlAplikačníServer;
 
-                        // Passing true makes the load skip the final button reset in
-                        // ZpracováníKonfiguračníhoSouboruAppServeru.
-                        ProveďAkci(Akce.ZpracováníKonfiguračníhoSouboruAppServeru, true);
+                        ProveďAkci(Akce.ZpracováníKonfiguračníhoSouboruAppServeru);
                     }
                     break;
                 case Akce.ImportovatŠifrovacíCertifikát:
