@@ -177,10 +177,9 @@ namespace ZallaDor.DphSender
 		                    var pomocnaCesta = "";
 		                    if (soubor.MessageType == FolderTypes.Dovoz)
 		                    {
-								// Dovoz attachments are split by the "JSD " prefix into JSDvPDF,
-								// everything else into CVvPDF; types other than Dovoz and Vývoz
-								// have no attachments.
-								pomocnaCesta = priloha.File.Name.StartsWith("JSD ") ? "JSDvPDF" : "CVvPDF";
+								// Dovoz attachments go back to the folder they came from, JSDvPDF
+								// or CVvPDF; types other than Dovoz and Vývoz have no attachments.
+								pomocnaCesta = priloha.File.Directory.Name == "JSDvPDF" ? "JSDvPDF" : "CVvPDF";
 		                    }
 		                    else if (soubor.MessageType == FolderTypes.Vývoz)
 		                    {
@@ -222,7 +221,7 @@ namespace ZallaDor.DphSender
 
                     MailProvider.SendAdminMessage(AppConfig.Konfigurace.EmailAdmin, message, AppConfig.Konfigurace.EnableSSL);
                 }
-                else
+                else if (!mailChyba)
                 {
                     //Pokud se ještě nailo vráti není odesláno, je potřeba pokračovat a odeslat ještě další soubory
                     pocetZpracovanychSouboru = SendMessages(doZip, renameFiles, adresarOdeslane, adresaRow, soubory, pocetZpracovanychSouboru);
@@ -339,7 +338,7 @@ namespace ZallaDor.DphSender
 							//Je potřeba zjistit název souboru v adeasáři "VDDvPDF - je potřeba zjojstit aktuální hodnotu sufixu
 							var index1 = filePDF.LastIndexOf(@"+");
 							var index2 = filePDF.LastIndexOf(@".");
-							if (index1 != -1 && index2 != -1)
+							if (index1 != -1 && index2 != -1 && Directory.Exists(Path.GetDirectoryName(filePDF)))
 							{
 								filePDF = filePDF.Substring(0, index1) + "*" + filePDF.Substring(index2);
 								var findedFiles = Directory.GetFiles(Path.GetDirectoryName(filePDF), Path.GetFileName(filePDF));

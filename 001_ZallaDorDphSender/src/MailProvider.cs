@@ -328,8 +328,7 @@ namespace ZallaDor.DphSender
 
             BodyBuilder builder = new BodyBuilder();
 
-            // The '$' before the content is literal text in the plain-text body.
-            builder.TextBody = string.Format("DPHSender - Chyba při odesílání zpráv!\r\n\r\n${0}\r\n", content);
+            builder.TextBody = string.Format("DPHSender - Chyba při odesílání zpráv!\r\n\r\n{0}\r\n", content);
             builder.HtmlBody = string.Format("<HTML><HEAD><TITLE>{0}</TITLE></HEAD><BODY style=\"font-family: Arial, Helvetica, sans-serif; font-size: 12px;\"><H3 style=\"color: #A30015;\">{0}</H3><p>{1}</p></BODY></HTML>",
                 "DPHSender - Chyba při odesílání zpráv",
                 content);
@@ -428,7 +427,7 @@ namespace ZallaDor.DphSender
                                     Log.Write(LogTypes.error, string.Format("Nepodařilo se zabalit soubor \"{0}\". Nastala následující chyba: {1}", Path.GetFileName(attachement.File.FullName), ex.Message));
                                     Log.Write(LogTypes.trace, string.Format("podrobnosti: {0}", ex.ToString()));
                                     LastErrorsLog.AppendLine(DateTime.Now.ToString("dd.MM.yyy HH:mm:ss") + "- PrepareMessage");
-                                    LastErrorsLog.AppendFormat("Nepodařilo se zabalit soubor \"{0}\". Nastala následující chyba: {1}", Path.GetFileName(soubor.File.FullName), ex.Message);
+                                    LastErrorsLog.AppendFormat("Nepodařilo se zabalit soubor \"{0}\". Nastala následující chyba: {1}", Path.GetFileName(attachement.File.FullName), ex.Message);
                                     LastErrorsLog.AppendLine(Environment.NewLine);
                                 }
                             }
@@ -491,9 +490,7 @@ namespace ZallaDor.DphSender
                 case FolderTypes.Dovoz:
                     if (!string.IsNullOrEmpty(adresa.AddMessageAttachements) && adresa.AddMessageAttachements.ToLower() != "null")
                     {
-                        // The comparison with "true" is case-sensitive, unlike the "null" check,
-                        // so "True" counts as false.
-                        sendAttachments = adresa.AddMessageAttachements == "true";
+                        sendAttachments = adresa.AddMessageAttachements.ToLower() == "true";
                     }
                     if (!sendAttachments.HasValue)
                     {
@@ -503,7 +500,7 @@ namespace ZallaDor.DphSender
                 case FolderTypes.Vývoz:
                     if (!string.IsNullOrEmpty(adresa.AddMessageAttachementsVyvoz) && adresa.AddMessageAttachementsVyvoz.ToLower() != "null")
                     {
-                        sendAttachments = adresa.AddMessageAttachementsVyvoz == "true";
+                        sendAttachments = adresa.AddMessageAttachementsVyvoz.ToLower() == "true";
                     }
                     if (!sendAttachments.HasValue)
                     {
@@ -513,7 +510,7 @@ namespace ZallaDor.DphSender
                 case FolderTypes.Tranzit:
                     if (!string.IsNullOrEmpty(adresa.AddMessageAttachementsTranzit) && adresa.AddMessageAttachementsTranzit.ToLower() != "null")
                     {
-                        sendAttachments = adresa.AddMessageAttachementsTranzit == "true";
+                        sendAttachments = adresa.AddMessageAttachementsTranzit.ToLower() == "true";
                     }
 
                     if (!sendAttachments.HasValue)
@@ -524,7 +521,7 @@ namespace ZallaDor.DphSender
                 case FolderTypes.Ostatní:
                     if (!string.IsNullOrEmpty(adresa.AddMessageAttachementsOstatni) && adresa.AddMessageAttachementsOstatni.ToLower() != "null")
                     {
-                        sendAttachments = adresa.AddMessageAttachementsOstatni == "true";
+                        sendAttachments = adresa.AddMessageAttachementsOstatni.ToLower() == "true";
                     }
 
                     if (!sendAttachments.HasValue)

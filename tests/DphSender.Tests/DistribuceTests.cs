@@ -106,6 +106,35 @@ namespace ZallaDor.DphSender.Tests
 		}
 
 		[Fact]
+		public void D3_ChybaOdeslaniBezSpravceZastaviDalsiDavky()
+		{
+			AppConfig.Konfigurace.EnableSSL = true;
+			AppConfig.Konfigurace.EmailAdmin = "";
+			AppConfig.Konfigurace.MaxMessageAttachmentsSizeInKB = 4;
+			foreach (var nazev in new[] { "dph 1", "dph 2", "dph 3" })
+				Soubor($"Zdroj/Ostatni/{nazev}.txt", 2048);
+			var adresar = Pomocnik.Adresar("<Mail>pavel@firma.cz</Mail><Code>dph ?</Code><SendOstatni>true</SendOstatni>");
+
+			Assert.Equal(0, Logika.ZpracujSoubory(adresar, false, false));
+
+			Assert.Equal(2, Directory.GetFiles(Cesta("Odeslane/_Vadne/Ostatni")).Length);
+			Assert.Single(Directory.GetFiles(Cesta("Zdroj/Ostatni")));
+			Assert.Empty(Zpravy());
+		}
+
+		[Fact]
+		public void D3_VyvozSPlusemBezSlozkyVDDvPDFSeOdesleBezPrilohy()
+		{
+			Soubor("Zdroj/Vyvoz/DPH 102+5.xml");
+			var adresar = Pomocnik.Adresar("<Mail>pavel@firma.cz</Mail><Code>dph 1*</Code><SendVyvoz>true</SendVyvoz>");
+
+			Assert.Equal(1, Logika.ZpracujSoubory(adresar, false, false));
+
+			Assert.Equal(new[] { "DPH 102+5.xml" }, Prilohy(Zpravy().Single()));
+			Assert.True(File.Exists(Cesta("Odeslane/Vyvoz/DPH 102+5.xml")));
+		}
+
+		[Fact]
 		public void VzoryKoduSHvezdickouAOtaznikemANeplatnaAdresaSePreskoci()
 		{
 			foreach (var nazev in new[] { "dph 12", "dph 123", "DPH 1234", "xdph 123", "abc" })

@@ -9,7 +9,7 @@ namespace ZallaDor.DphSender.AdminCon
         /// separator, so an empty string also matches.
         /// </summary>
         const string MatchEmailPattern =
-          @"^([a-zA-Z0-9][\w\.-]*[a-zA-Z0-9]@[a-zA-Z0-9][\w\.-]*[a-zA-Z0-9]?\.[a-zA-Z][a-zA-Z\.]*[a-zA-Z][ ]*[;]?[ ]*)*$";
+          @"^([a-zA-Z0-9]([\w\.-]*[a-zA-Z0-9])?@[a-zA-Z0-9][\w\.-]*[a-zA-Z0-9]?\.[a-zA-Z][a-zA-Z\.]*[a-zA-Z][ ]*[;]?[ ]*)*$";
 
         /// <summary>
         /// Returns false for null rather than throwing.
