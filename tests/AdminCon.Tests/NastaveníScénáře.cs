@@ -369,6 +369,17 @@ namespace AdminCon.Tests
 				int oken = 0;
 				foreach (Form f in Application.OpenForms) if (f != k && f.Visible) oken++;
 				v.Add("F1 oken " + oken);
+
+				// zavření ve skupině aplikačního serveru s vybraným druhým odkazem se zeptá na neuložené změny
+				NavBarGroup server = P<NavBarGroup>(k, "gAplikačníServer");
+				panel.ActiveGroup = server;
+				P<TextEdit>(k, "buttonEdit_AS_Jméno").Text = "zavreni";
+				typeof(NavBarGroup).GetProperty("SelectedLinkIndex").SetValue(server, 1);
+				int hlášení = o.Záznam.Count;
+				o.Odpovědi.Enqueue(DialogResult.No);
+				Pomocník.Volej(k, "frmMain_Closing", k, new System.ComponentModel.CancelEventArgs());
+				v.Add("zavření " + (panel.Groups[0] == server) + " " + (o.Záznam.Count - hlášení));
+				P<SimpleButton>(k, "button_AS_Uložit").Enabled = false;
 			}
 			v.AddRange(o.Záznam);
 			return string.Join("\n", v);
@@ -412,7 +423,7 @@ namespace AdminCon.Tests
 				P<TextEdit>(k, "buttonEdit_A_ArchivChybné").Text = "  ";
 				v.Add("A dva " + Kontrola(k, "GAdresářeAS") + " " + Chyba(k, "buttonEdit_A_ArchivChybné") + " " + Chyba(k, "buttonEdit_A_DPH"));
 
-				// klient: cesta i adresa sdílí jednu značku, text zůstane z poslední kontroly, ohlásí se první chybný
+				// klient: cesta i adresa sdílí jednu značku, platná adresa chybu cesty nesmaže, chybná ji přepíše
 				P<TextEdit>(k, "buttonEdit_K_CestaKDatovémuStroji").Text = "<neuvedena>";
 				v.Add("K cesta " + Kontrola(k, "GKlient") + " '" + Chyba(k, "groupBox_K_CestaKDatovémuStroji") + "'");
 				P<TextEdit>(k, "buttonEdit_K_URLAdresaAplikačníhoServeru").Text = " ";
@@ -424,11 +435,25 @@ namespace AdminCon.Tests
 				v.Add("formát bez tisku " + Kontrola(k, "KFormátRazítkaDovoz"));
 				P<CheckEdit>(k, "checkBox_TisknoutRazítkoDovoz").Checked = true;
 				v.Add("formát s tiskem " + Kontrola(k, "KFormátRazítkaDovoz"));
+				// chybný formát TI zůstane označen, i když formáty vývozu a dovozu projdou
+				CheckEdit tiskTI = P<CheckEdit>(k, "checkBox_TisknoutRazítko"), tiskVývoz = P<CheckEdit>(k, "checkBox_TisknoutRazítkoVyvoz");
+				bool bylTI = tiskTI.Checked, bylVývoz = tiskVývoz.Checked;
+				int formátTI = P<ComboBoxEdit>(k, "comboBox_FormátRazítka").SelectedIndex;
+				P<CheckEdit>(k, "checkBox_TisknoutRazítkoDovoz").Checked = tiskVývoz.Checked = false;
+				tiskTI.Checked = true;
+				P<ComboBoxEdit>(k, "comboBox_FormátRazítka").SelectedIndex = 0;
+				v.Add("formát TI " + Kontrola(k, "GKlient") + " " + Chyba(k, "groupBox_Ostatní").Split('\n')[0]);
+				P<ComboBoxEdit>(k, "comboBox_FormátRazítka").SelectedIndex = formátTI;
+				tiskTI.Checked = bylTI;
+				tiskVývoz.Checked = bylVývoz;
+				P<CheckEdit>(k, "checkBox_TisknoutRazítkoDovoz").Checked = true;
 
-				// Všechny přesune fokus jen na šifrovací certifikát
+				// Všechny zkontroluje celý formulář a ohlásí první chybný editor (zde šifrovací certifikát)
 				P<ButtonEdit>(k, "buttonEdit_SC_Certifikát").Text = "<neuveden>";
 				P<Control>(k, "buttonEdit_K_Jméno").Focus();
+				jméno.Text = "sa";
 				v.Add("Všechny " + Kontrola(k, "CertifikátŠifrovací") + " " + Kontrola(k, "Všechny"));
+				jméno.Text = "<neuvedeno>";
 
 				// zástupné texty se ukládají jako prázdné hodnoty (jméno serveru, zdroj dat a jméno klienta, certifikát přes Tag)
 				P<NavBarControl>(k, "sbcMain").ActiveGroup = P<NavBarGroup>(k, "gAplikačníServer");

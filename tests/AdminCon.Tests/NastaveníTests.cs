@@ -50,11 +50,11 @@ namespace AdminCon.Tests
 				"hlášení: Certifikát, který jste vybrali neobsahuje privátní klíč.\n", výstup);
 		}
 
-		/// <summary>Přepnutí skupiny s neuloženými změnami (Ano uloží, Ne zahodí); F1 v každé skupině konzoli neshodí.</summary>
+		/// <summary>Přepnutí skupiny s neuloženými změnami (Ano uloží, Ne zahodí) i při zavření; F1 v každé skupině konzoli neshodí.</summary>
 		[Fact]
 		public void PřepnutíSkupiny_NabídneUloženíAF1()
 		{
-			Assert.StartsWith("Ano: prepnuti True\nNe: True True\nF1 oken 0\nhlášení: Provedené změny nebyly uloženy.\nhlášení: Provedené změny nebyly uloženy.", Spusť("Přepnutí"));
+			Assert.StartsWith("Ano: prepnuti True\nNe: True True\nF1 oken 0\nzavření True 1\nhlášení: Provedené změny nebyly uloženy.\nhlášení: Provedené změny nebyly uloženy.", Spusť("Přepnutí"));
 		}
 
 		/// <summary>KontrolaSprávnostiVyplnění: ohlášený editor, sdílené značky, pravidlo formátu; zástupné texty se ukládají prázdné.</summary>
@@ -63,9 +63,10 @@ namespace AdminCon.Tests
 		{
 			Assert.Equal("AS mezery False ASJméno\nAS zástupný <neuvedeno> False ASJméno\nA vše True Žádný\n" +
 				"A dva False AArchivChybné Adresář s uvedeným názvem nebyl nalezen. Není vybraný žádný adresář pro ukládání zpráv o vrácení DPH.\n" +
-				"K cesta False KCestaKDatovémuStroji ''\nK adresa False KCestaKDatovémuStroji Není uvedena URL adresa aplikačního serveru.\n" +
-				"formát bez tisku True Žádný\nformát s tiskem False KFormátRazítkaDovoz\nVšechny False CertifikátŠifrovací True Žádný\n" +
-				"uloženo AS ''\nuloženo K '' ''\nuloženo SC ''", string.Join("\n", System.Linq.Enumerable.Take(Spusť("Pravidla").Split('\n'), 12)));
+				"K cesta False KCestaKDatovémuStroji 'Není uvedena cesta k datovému stroji.'\nK adresa False KCestaKDatovémuStroji Není uvedena URL adresa aplikačního serveru.\n" +
+				"formát bez tisku True Žádný\nformát s tiskem False KFormátRazítkaDovoz\nformát TI False KCestaKDatovémuStroji Vybraná hodnota není platná.\n" +
+				"Všechny False CertifikátŠifrovací False CertifikátŠifrovací\n" +
+				"uloženo AS ''\nuloženo K '' ''\nuloženo SC ''", string.Join("\n", System.Linq.Enumerable.Take(Spusť("Pravidla").Split('\n'), 13)));
 		}
 	}
 }

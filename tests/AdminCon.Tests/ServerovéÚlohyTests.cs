@@ -67,7 +67,7 @@ namespace AdminCon.Tests
 			}
 		}
 
-		/// <summary>A9: obě adresy exportu dojdou na server (prázdný název jako &lt;neuvedeno&gt;) a import ohlásí úspěch.</summary>
+		/// <summary>A9: adresy exportu dojdou na server (prázdný název jako &lt;neuvedeno&gt;) a import ohlásí úspěch.</summary>
 		[Fact]
 		public void ImportAdresáře_UložíAdresyNaServer()
 		{
@@ -81,7 +81,7 @@ namespace AdminCon.Tests
 			}
 		}
 
-		/// <summary>A10: oba doklady JCD (i ve složce) se uloží jako TcpVydane, doklad CMR ne.</summary>
+		/// <summary>A10: doklady JCD (i ve složce) se uloží jako TcpVydane, doklad CMR ne.</summary>
 		[Fact]
 		public void ImportDokladu_UložíDokladyJcdNaServer()
 		{
@@ -232,29 +232,30 @@ namespace AdminCon.Tests
 			return hlášení;
 		}
 
-		/// <summary>Adresa bez názvu dostane &lt;neuvedeno&gt; a nepřevezme hodnoty předchozí; neznámý prvek se přeskočí.</summary>
+		/// <summary>Adresa bez názvu (i prázdná) dostane &lt;neuvedeno&gt; a nepřevezme hodnoty předchozí; neznámý prvek se přeskočí.</summary>
 		[Fact]
 		public void ImportAdresáře_ZáznamBezNázvuDostaneZástupnýNázev()
 		{
 			ZáznamServeru server = new ZáznamServeru();
 			Otevři(new fm_ImportDirectory(server, Path.Combine(Data, "Adresar.xml")));
-			Assert.Equal(new[] { "Zásilky s.r.o.|Dlouhá 5|Brno", "<neuvedeno>||Ostrava" }, server.Adresy.Select(a => a.NázevJméno + "|" + a.Ulice + "|" + a.Město));
+			Assert.Equal(new[] { "Zásilky s.r.o.|Dlouhá 5|Brno", "<neuvedeno>||Ostrava", "<neuvedeno>||" }, server.Adresy.Select(a => a.NázevJméno + "|" + a.Ulice + "|" + a.Město));
 		}
 
 		/// <summary>
 		/// Pole bez jména nebo s chybnou hodnotou se přeskočí a zbytek dokladu se převezme (D6 "x" dá GP03 0, D35 "abc" prázdnou
-		/// hmotnost, D33B se připojí k D33A); doklad bez položek dostane jednu prázdnou.
+		/// hmotnost, D33B se připojí k D33A); doklad bez položek dostane jednu prázdnou, doklad bez hlavičky se převezme s položkami.
 		/// </summary>
 		[Fact]
 		public void ImportDokladu_ChybnéPolePřeskočí()
 		{
 			ZáznamServeru server = new ZáznamServeru();
 			Otevři(new fm_ImportDocument(server, Path.Combine(Data, "Doklady.xml")));
-			Assert.Equal(2, server.Doklady.Count);
+			Assert.Equal(3, server.Doklady.Count);
 			Assert.Contains("<H09>F-77</H09><H43>1</H43><TCR01>Odesílatel a.s.</TCR01>", server.Doklady[0]);
 			Assert.Contains("<G02>847130</G02><G04 /><G06 /><G08 /><G08N /><G18N>1500</G18N><GP><Radek><GP01 /><GP02 /><GP03>0</GP03>", server.Doklady[0]);
 			Assert.Contains("<H43>1</H43>", server.Doklady[1]);
 			Assert.Contains("<G><Polozka><G02 />", server.Doklady[1]);
+			Assert.Contains("<G18N>7</G18N>", server.Doklady[2]);
 		}
 
 		/// <summary>Soubor, který není exportem, není XML nebo nemá doklad JCD, dostane své hlášení a na server nejde nic.</summary>

@@ -177,6 +177,7 @@ namespace AdminCon
             {
                 (sender as DevExpress.XtraEditors.ButtonEdit).EditValue = frm.selection;
             }
+            frm.Dispose();
         }
 
 

@@ -293,17 +293,17 @@ namespace ZallaDor.Ncts.Klient
 			// current address has been sent.
 			while (uzelAdresar!=null && cancelImport==false)
 			{
+				// One object is reused for all addresses, so its fields are cleared to stop
+				// values from the previous address carrying over, also to an empty node.
+				dtAdresaProImport.NázevJméno	= "";
+				dtAdresaProImport.Ulice			= "";
+				dtAdresaProImport.Město			= "";
+				dtAdresaProImport.PSČ			= "";
+				dtAdresaProImport.Stát			= "";
+				dtAdresaProImport.TIN			= "";
+
 				if (uzelAdresar.HasChildNodes==true)
 				{
-					// One object is reused for all addresses, so its fields are cleared to stop
-					// values from the previous address carrying over.
-					dtAdresaProImport.NázevJméno	= "";
-					dtAdresaProImport.Ulice			= "";
-					dtAdresaProImport.Město			= "";
-					dtAdresaProImport.PSČ			= "";
-					dtAdresaProImport.Stát			= "";
-					dtAdresaProImport.TIN			= "";
-
 					xmlAddress = uzelAdresar.FirstChild;
 					while (xmlAddress != null)
 					{

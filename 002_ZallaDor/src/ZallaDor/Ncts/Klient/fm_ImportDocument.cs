@@ -283,7 +283,7 @@ namespace ZallaDor.Ncts.Klient
 				// Every child should carry Jmeno and Hodnota attributes. The empty catch skips a
 				// field whose attribute is missing or whose value fails to convert, and the rest
 				// of the document still imports.
-				for (uzel = uzelStrom.FirstChild; uzel != null; uzel = uzel.NextSibling)
+				for (uzel = uzelStrom?.FirstChild; uzel != null; uzel = uzel.NextSibling)
 				{
 					try
 					{
@@ -530,6 +530,8 @@ namespace ZallaDor.Ncts.Klient
 							}
 						}
 					}
+					// Cancelling cuts the items short, so the count follows the items actually added.
+					tcp_TcpVydane.H43 = (CeleCislo)(long)tcp_TcpVydane.G.Count;
 				}
 
 				this.progressBar.Position++;

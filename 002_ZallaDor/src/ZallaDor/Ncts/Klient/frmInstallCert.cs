@@ -323,7 +323,7 @@ namespace ZallaDor.Ncts.Klient {
                 else úložiště = StoreName.My;
 
                 // load the certificate system X509Certificate2
-                X509Certificate2 x509Certificate = new X509Certificate2(this.buttonEdit_ImportovanýCertifikát.Text, this.textEdit_Heslo.Text);
+                X509Certificate2 x509Certificate = new X509Certificate2(this.buttonEdit_ImportovanýCertifikát.Text, this.textEdit_Heslo.Text, X509KeyStorageFlags.MachineKeySet | X509KeyStorageFlags.PersistKeySet);
                 if (x509Certificate != null) {
                     bool importVlastněKorektní = true;
                     // A decryption certificate is useful only with its private key, so a file

@@ -90,7 +90,7 @@ namespace ZallaDor.Ncts.Klient
       }
       
       // *** aplikační server
-      if (editor == Editory.ASJméno || editor == Editory.GAplikačníServer)
+      if (editor == Editory.ASJméno || editor == Editory.GAplikačníServer || editor == Editory.Všechny)
       {
         // The name is trimmed here, so a name made only of spaces counts as empty. The directory
         // checks below do not trim, so a path made only of spaces gets past the emptiness test and
@@ -106,7 +106,7 @@ namespace ZallaDor.Ncts.Klient
       }
 
       // *** certifikát šifrovací
-      if (editor == Editory.CertifikátŠifrovací || editor == Editory.GSprávaCertifikátů)
+      if (editor == Editory.CertifikátŠifrovací || editor == Editory.GSprávaCertifikátů || editor == Editory.Všechny)
       {
         // "<neuveden>" is the placeholder shown when nothing is chosen and is treated the same as
         // an empty value. Other fields use "<neuvedeno>" or "<neuvedena>", and each check compares
@@ -122,7 +122,7 @@ namespace ZallaDor.Ncts.Klient
       }
      
       // *** adresář pro odesílání zpráv (AToVan)
-      if (editor == Editory.AToVan || editor == Editory.GAdresářeAS)
+      if (editor == Editory.AToVan || editor == Editory.GAdresářeAS || editor == Editory.Všechny)
       {
         if (buttonEdit_A_ToVan.Text.Length == 0 || buttonEdit_A_ToVan.Text == "<neuveden>")
         {
@@ -141,7 +141,7 @@ namespace ZallaDor.Ncts.Klient
       }
 
       // *** adresář pro přijímání zpráv (AFromVan)
-      if (editor == Editory.AFromVan || editor == Editory.GAdresářeAS)
+      if (editor == Editory.AFromVan || editor == Editory.GAdresářeAS || editor == Editory.Všechny)
       {
         if (buttonEdit_A_FromVan.Text.Length == 0 || buttonEdit_A_FromVan.Text == "<neuveden>")
         {
@@ -160,7 +160,7 @@ namespace ZallaDor.Ncts.Klient
       }
 
       // *** adresář pro archivování odeslaných zpráv
-      if (editor == Editory.AArchivOdeslané || editor == Editory.GAdresářeAS)
+      if (editor == Editory.AArchivOdeslané || editor == Editory.GAdresářeAS || editor == Editory.Všechny)
       {
         if (buttonEdit_A_ArchivOdeslané.Text.Length == 0 || buttonEdit_A_ArchivOdeslané.Text == "<neuveden>")
         {
@@ -180,7 +180,7 @@ namespace ZallaDor.Ncts.Klient
       }
 
       // *** adresář pro archivování přijatých zpráv
-      if (editor == Editory.AArchivPřijaté || editor == Editory.GAdresářeAS)
+      if (editor == Editory.AArchivPřijaté || editor == Editory.GAdresářeAS || editor == Editory.Všechny)
       {
         if (buttonEdit_A_ArchivPřijaté.Text.Length == 0 || buttonEdit_A_ArchivPřijaté.Text == "<neuveden>")
         {
@@ -199,7 +199,7 @@ namespace ZallaDor.Ncts.Klient
       }
 
       // *** adresář pro archivování chybných přijatých zpráv
-      if (editor == Editory.AArchivChybné || editor == Editory.GAdresářeAS)
+      if (editor == Editory.AArchivChybné || editor == Editory.GAdresářeAS || editor == Editory.Všechny)
       {
         if (buttonEdit_A_ArchivChybné.Text.Length == 0 || buttonEdit_A_ArchivChybné.Text == "<neuveden>")
         {
@@ -218,7 +218,7 @@ namespace ZallaDor.Ncts.Klient
       }
 
       // *** adresář pro ukládání zpráv DPH
-      if (editor == Editory.ADPH || editor == Editory.GAdresářeAS)
+      if (editor == Editory.ADPH || editor == Editory.GAdresářeAS || editor == Editory.Všechny)
       {
         if (buttonEdit_A_DPH.Text.Length == 0 || buttonEdit_A_DPH.Text == "<neuveden>")
         {
@@ -237,7 +237,7 @@ namespace ZallaDor.Ncts.Klient
       }
 
       // *** adresář pro ukládání příloh dovozu
-      if (editor == Editory.ADovozPrilohy || editor == Editory.GAdresářeAS)
+      if (editor == Editory.ADovozPrilohy || editor == Editory.GAdresářeAS || editor == Editory.Všechny)
       {
         if (buttonEdit_A_DovozPrilohy.Text.Length == 0 || buttonEdit_A_DovozPrilohy.Text == "<neuveden>")
         {
@@ -256,7 +256,7 @@ namespace ZallaDor.Ncts.Klient
       }
 
       // *** adresář pro ukládání příloh vývozu
-      if (editor == Editory.AVyvozPrilohy || editor == Editory.GAdresářeAS)
+      if (editor == Editory.AVyvozPrilohy || editor == Editory.GAdresářeAS || editor == Editory.Všechny)
       {
         if (buttonEdit_A_VyvozPrilohy.Text.Length == 0 || buttonEdit_A_VyvozPrilohy.Text == "<neuveden>")
         {
@@ -275,7 +275,7 @@ namespace ZallaDor.Ncts.Klient
       }
 
       // *** adresář pro ukládání příloh tranzitu přijatého
-      if (editor == Editory.ATranzitPrijatyPrilohy || editor == Editory.GAdresářeAS)
+      if (editor == Editory.ATranzitPrijatyPrilohy || editor == Editory.GAdresářeAS || editor == Editory.Všechny)
       {
         if (buttonEdit_A_TranzitPrijatyPrilohy.Text.Length == 0 || buttonEdit_A_TranzitPrijatyPrilohy.Text == "<neuveden>")
         {
@@ -294,7 +294,7 @@ namespace ZallaDor.Ncts.Klient
       }
 
       // *** adresář pro ukládání příloh tranzitu vydaného
-      if (editor == Editory.ATranzitVydanyPrilohy || editor == Editory.GAdresářeAS)
+      if (editor == Editory.ATranzitVydanyPrilohy || editor == Editory.GAdresářeAS || editor == Editory.Všechny)
       {
         if (buttonEdit_A_TranzitVydanyPrilohy.Text.Length == 0 || buttonEdit_A_TranzitVydanyPrilohy.Text == "<neuveden>")
         {
@@ -313,7 +313,7 @@ namespace ZallaDor.Ncts.Klient
       }
 
       // *** adresář pro ukládání daňových zpráv dovoz
-      if (editor == Editory.ADanoveZpravyDovoz || editor == Editory.GAdresářeAS)
+      if (editor == Editory.ADanoveZpravyDovoz || editor == Editory.GAdresářeAS || editor == Editory.Všechny)
       {
         if (textEdit_A_DanoveOdpovediDovozu.Text.Length == 0 || textEdit_A_DanoveOdpovediDovozu.Text == "<neuveden>")
         {
@@ -332,7 +332,7 @@ namespace ZallaDor.Ncts.Klient
       }
 
       // *** Adresář pro vstupní zprávy časových razítek
-      if (editor == Editory.TSAInput || editor == Editory.GČasováRazítka)
+      if (editor == Editory.TSAInput || editor == Editory.GČasováRazítka || editor == Editory.Všechny)
       {
         if (buttonEdit_TS_A_Input.Text.Length == 0 || buttonEdit_TS_A_Input.Text == "<neuveden>")
         {
@@ -351,7 +351,7 @@ namespace ZallaDor.Ncts.Klient
       }
 
       // *** Adresář pro výstupní zprávy časového razítka
-      if (editor == Editory.TSAOutput || editor == Editory.GČasováRazítka)
+      if (editor == Editory.TSAOutput || editor == Editory.GČasováRazítka || editor == Editory.Všechny)
       {
         if (buttonEdit_TS_A_Output.Text.Length == 0 || buttonEdit_TS_A_Output.Text == "<neuveden>")
         {
@@ -370,7 +370,7 @@ namespace ZallaDor.Ncts.Klient
       }
 
       // *** cesta k datovému stroji
-      if (editor == Editory.KCestaKDatovémuStroji || editor == Editory.GKlient)
+      if (editor == Editory.KCestaKDatovémuStroji || editor == Editory.GKlient || editor == Editory.Všechny)
       {
         if (buttonEdit_K_CestaKDatovémuStroji.Text.Trim().Length == 0 || buttonEdit_K_CestaKDatovémuStroji.Text == "<neuvedena>")
         {
@@ -383,23 +383,23 @@ namespace ZallaDor.Ncts.Klient
       }
 
       // *** URL adresa aplikačního serveru
-      if (editor == Editory.KURLAdresaAplikačníhoServeru || editor == Editory.GKlient)
+      if (editor == Editory.KURLAdresaAplikačníhoServeru || editor == Editory.GKlient || editor == Editory.Všechny)
       {
         if (buttonEdit_K_URLAdresaAplikačníhoServeru.Text.Trim().Length == 0 || buttonEdit_K_URLAdresaAplikačníhoServeru.Text == "<neuvedena>")
         {
-          // This check writes to the same group box as the data engine path check above. Under
-          // GKlient a valid URL clears a path error that was just set, so the text left on screen
-          // comes from the last check that ran, not from the first failure.
+          // This check writes to the same group box as the data engine path check above. A failing
+          // URL replaces the path's text; a valid URL clears the box only when checked alone, so it
+          // does not clear a path error that was just set.
           errorProvider_CS.SetError(groupBox_K_CestaKDatovémuStroji, "Není uvedena URL adresa aplikačního serveru.");
           if (zaměřenýEditor == Editory.Žádný)
             zaměřenýEditor = Editory.KURLAdresaAplikačníhoServeru;
         }
-        else
+        else if (editor == Editory.KURLAdresaAplikačníhoServeru)
           errorProvider_CS.SetError(groupBox_K_CestaKDatovémuStroji, String.Empty);
       }
 
       // *** přihlašovací jméno k datovému stroji
-      if (editor == Editory.KJméno || editor == Editory.GKlient)
+      if (editor == Editory.KJméno || editor == Editory.GKlient || editor == Editory.Všechny)
       {
         // The client login name follows the same rule as the application server name. It is
         // required only when integrated login is off, and the error is shown on the group box
@@ -415,7 +415,7 @@ namespace ZallaDor.Ncts.Klient
       }
 
       // *** formát razítka odeslání - TI / PŘ
-      if (editor == Editory.KFormátRazítka || editor == Editory.GKlient)
+      if (editor == Editory.KFormátRazítka || editor == Editory.GKlient || editor == Editory.Všechny)
       {
         // Only index 3 of the combo box is accepted, and only when stamp printing is ticked. With
         // printing off, any selection passes. A change to the order of the combo items also
@@ -424,7 +424,7 @@ namespace ZallaDor.Ncts.Klient
         {
           // The three stamp-format checks below also share groupBox_Ostatní. The last of them
           // overwrites the earlier texts, but zaměřenýEditor still points to the first one that
-          // failed.
+          // failed; the later two clear the box only when checked alone.
           errorProvider_CS.SetError(groupBox_Ostatní, "Vybraná hodnota není platná." +
                                                       "\n\rDle úmluvy o společném tranzitu a zástupců GŘC je správná hodnota " +
                                                       "\n\r\"S názvem a referenčním číslem úřadu odeslání\".");
@@ -436,7 +436,7 @@ namespace ZallaDor.Ncts.Klient
       }
      
       // *** formát razítka odeslání - Vývoz
-      if (editor == Editory.KFormátRazítkaVyvoz || editor == Editory.GKlient)
+      if (editor == Editory.KFormátRazítkaVyvoz || editor == Editory.GKlient || editor == Editory.Všechny)
       {
         // Export stamp format: the same index-3 rule applies, tied to the export print checkbox.
         if (comboBox_FormátRazítkaVyvoz.SelectedIndex != 3 && checkBox_TisknoutRazítkoVyvoz.Checked)
@@ -447,12 +447,12 @@ namespace ZallaDor.Ncts.Klient
           if (zaměřenýEditor == Editory.Žádný)
             zaměřenýEditor = Editory.KFormátRazítkaVyvoz;
         }
-        else
+        else if (editor == Editory.KFormátRazítkaVyvoz)
           errorProvider_CS.SetError(groupBox_Ostatní, String.Empty);
       }
 
       // *** formát razítka odeslání - Dovoz
-      if (editor == Editory.KFormátRazítkaDovoz || editor == Editory.GKlient)
+      if (editor == Editory.KFormátRazítkaDovoz || editor == Editory.GKlient || editor == Editory.Všechny)
       {
         // Import stamp format: the same index-3 rule applies, tied to the import print checkbox.
         if (comboBox_FormátRazítkaDovoz.SelectedIndex != 3 && checkBox_TisknoutRazítkoDovoz.Checked)
@@ -463,7 +463,7 @@ namespace ZallaDor.Ncts.Klient
           if (zaměřenýEditor == Editory.Žádný)
             zaměřenýEditor = Editory.KFormátRazítkaDovoz;
         }
-        else
+        else if (editor == Editory.KFormátRazítkaDovoz)
           errorProvider_CS.SetError(groupBox_Ostatní, String.Empty);
       }
 

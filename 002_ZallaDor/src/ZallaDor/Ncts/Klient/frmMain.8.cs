@@ -459,13 +459,13 @@ namespace ZallaDor.Ncts.Klient
         }
 
         /// <summary>
-        /// The first close attempt with a link other than the first selected only switches back to
-        /// the first group. Either way the handler falls through to set g_AplikaceSeVypíná, and
-        /// e.Cancel is never set, so the form still closes.
+        /// Closing from a group other than the first switches back to the first group, which asks
+        /// about the unsaved changes of the group left. Either way the handler falls through to set
+        /// g_AplikaceSeVypíná, and e.Cancel is never set, so the form still closes.
         /// </summary>
         private void frmMain_Closing(object sender, CancelEventArgs e)
         {
-            if (sbcMain.ActiveGroup.SelectedLinkIndex > 0)
+            if (sbcMain.Groups.IndexOf(sbcMain.ActiveGroup) > 0)
             {
                 sbcMain.ActiveGroup = sbcMain.Groups[0];
             }

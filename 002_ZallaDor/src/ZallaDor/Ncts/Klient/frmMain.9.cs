@@ -402,6 +402,7 @@ namespace ZallaDor.Ncts.Klient
             // afterwards.
             frm_ChangeServiceLogin form = new frm_ChangeServiceLogin();
             form.ShowDialog();
+            form.Dispose();
         }
 
         private void btnFSInstall_Click(object sender, EventArgs e)

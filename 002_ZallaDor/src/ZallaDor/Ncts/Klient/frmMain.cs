@@ -67,10 +67,10 @@ namespace ZallaDor.Ncts.Klient
 			ListViewItem item;
 			DataRow drUživatel;
 			
-			ListViewItem[] itmsItems = new ListViewItem[this.dvUživatelé.Table.Rows.Count];
-			for(int i=0;i < this.dvUživatelé.Table.Rows.Count;i++)
+			ListViewItem[] itmsItems = new ListViewItem[this.dvUživatelé.Count];
+			for(int i=0;i < this.dvUživatelé.Count;i++)
 			{
-				drUživatel = this.dvUživatelé.Table.Rows[i];
+				drUživatel = this.dvUživatelé[i].Row;
 				
 				item = new ListViewItem(drUživatel["Jmeno"] == System.DBNull.Value ? "" : drUživatel["Jmeno"].ToString());
 				item.SubItems.Add(drUživatel["Login"] == System.DBNull.Value ? "" : drUživatel["Login"].ToString());
