@@ -436,17 +436,11 @@ namespace AdminCon.Tests
 				P<CheckEdit>(k, "checkBox_TisknoutRazítkoDovoz").Checked = true;
 				v.Add("formát s tiskem " + Kontrola(k, "KFormátRazítkaDovoz"));
 				// chybný formát TI zůstane označen, i když formáty vývozu a dovozu projdou
-				CheckEdit tiskTI = P<CheckEdit>(k, "checkBox_TisknoutRazítko"), tiskVývoz = P<CheckEdit>(k, "checkBox_TisknoutRazítkoVyvoz");
-				bool bylTI = tiskTI.Checked, bylVývoz = tiskVývoz.Checked;
-				int formátTI = P<ComboBoxEdit>(k, "comboBox_FormátRazítka").SelectedIndex;
-				P<CheckEdit>(k, "checkBox_TisknoutRazítkoDovoz").Checked = tiskVývoz.Checked = false;
-				tiskTI.Checked = true;
+				P<CheckEdit>(k, "checkBox_TisknoutRazítkoDovoz").Checked = P<CheckEdit>(k, "checkBox_TisknoutRazítkoVyvoz").Checked = false;
+				P<CheckEdit>(k, "checkBox_TisknoutRazítko").Checked = true;
 				P<ComboBoxEdit>(k, "comboBox_FormátRazítka").SelectedIndex = 0;
 				v.Add("formát TI " + Kontrola(k, "GKlient") + " " + Chyba(k, "groupBox_Ostatní").Split('\n')[0]);
-				P<ComboBoxEdit>(k, "comboBox_FormátRazítka").SelectedIndex = formátTI;
-				tiskTI.Checked = bylTI;
-				tiskVývoz.Checked = bylVývoz;
-				P<CheckEdit>(k, "checkBox_TisknoutRazítkoDovoz").Checked = true;
+				P<ComboBoxEdit>(k, "comboBox_FormátRazítka").SelectedIndex = 3;
 
 				// Všechny zkontroluje celý formulář a ohlásí první chybný editor (zde šifrovací certifikát)
 				P<ButtonEdit>(k, "buttonEdit_SC_Certifikát").Text = "<neuveden>";
