@@ -23,9 +23,13 @@ namespace ZallaDor.DphSender.Tests
 			};
 			using (var p = Process.Start(psi))
 			{
-				// Nápověda čeká na stisk klávesy: ta přijde ze vstupu.
-				p.StandardInput.Write("x");
-				p.StandardInput.Close();
+				// Nápověda čeká na stisk klávesy: ta přijde ze vstupu (proces, který už skončil, ji nepotřebuje).
+				try
+				{
+					p.StandardInput.Write("x");
+					p.StandardInput.Close();
+				}
+				catch (IOException) { }
 				var vystup = p.StandardOutput.ReadToEnd();
 				Assert.True(p.WaitForExit(60000));
 				Assert.Equal(0, p.ExitCode);
