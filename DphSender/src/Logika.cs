@@ -67,7 +67,7 @@ namespace ZallaDor.DphSender
 
                 // A per-recipient input folder replaces the shared list for that type; the row
                 // columns are read by name because they can be DBNull.
-                var jeCesta = !string.IsNullOrEmpty(row["InputFolderPath"] as string);
+                var jeCestaDovoz = !string.IsNullOrEmpty(row["InputFolderPath"] as string);
                 var jeCestaVyvoz = !string.IsNullOrEmpty(row["InputFolderPathVyvoz"] as string);
                 var jeCestaTranzit = !string.IsNullOrEmpty(row["InputFolderPathTranzit"] as string);
                 var jeCestaOstatni = !string.IsNullOrEmpty(row["InputFolderPathOstatni"] as string); 
@@ -81,7 +81,7 @@ namespace ZallaDor.DphSender
 
                 if (odeslatDovoz)
                 {
-		            if (!jeCesta)
+		            if (!jeCestaDovoz)
 		            {
 						pocetOdeslanychSouboru += SendMessages(doZip, renameFiles, adresarOdeslane, row, inputFiles.Dovoz);
 		            }
@@ -201,10 +201,10 @@ namespace ZallaDor.DphSender
                     Log.Write(LogTypes.error, "Problém při přesunu souborů do adresáře \"_Vadne\"");
                     Log.Write(LogTypes.error, "Chyba: " + ex.ToString());
                     Log.Write(LogTypes.trace, "Podrobnosti: " + ex.ToString());
-                    string soubore = " Soubory:" + Environment.NewLine;
+                    string seznamSouboru = " Soubory:" + Environment.NewLine;
                     
-                    soubory.ForEach(info => { soubore += String.Format("     {0}{1}", Path.GetFileName(info.File.Name), Environment.NewLine); });
-                    Log.Write(LogTypes.trace, soubore);
+                    soubory.ForEach(info => { seznamSouboru += String.Format("     {0}{1}", Path.GetFileName(info.File.Name), Environment.NewLine); });
+                    Log.Write(LogTypes.trace, seznamSouboru);
                     #endregion
                     mailChyba = true;
                     MailProvider.LastErrorsLog.AppendLine(DateTime.Now.ToString("dd.MM.yyy HH:mm:ss") + "- SendMessages");
@@ -231,11 +231,11 @@ namespace ZallaDor.DphSender
             return pocetZpracovanychSouboru;
         }
 
-        private static string GetArchiveFolder(string adresarOdeslane, FolderTypes folderTypes)
+        private static string GetArchiveFolder(string adresarOdeslane, FolderTypes folderType)
         {
             string dodavkaOdeslane = "";
 
-            switch (folderTypes)
+            switch (folderType)
             {
                 case FolderTypes.Dovoz:
                     dodavkaOdeslane = "Dovoz";
@@ -336,15 +336,15 @@ namespace ZallaDor.DphSender
 							filePDF = Path.Combine(filePDF, info.File.Name.Replace("DPH ", "VDD ").Replace(".xml", ".pdf"));
 
 							//Je potřeba zjistit název souboru v adeasáři "VDDvPDF - je potřeba zjojstit aktuální hodnotu sufixu
-							var index1 = filePDF.LastIndexOf(@"+");
-							var index2 = filePDF.LastIndexOf(@".");
-							if (index1 != -1 && index2 != -1 && Directory.Exists(Path.GetDirectoryName(filePDF)))
+							var indexPlus = filePDF.LastIndexOf(@"+");
+							var indexTecky = filePDF.LastIndexOf(@".");
+							if (indexPlus != -1 && indexTecky != -1 && Directory.Exists(Path.GetDirectoryName(filePDF)))
 							{
-								filePDF = filePDF.Substring(0, index1) + "*" + filePDF.Substring(index2);
-								var findedFiles = Directory.GetFiles(Path.GetDirectoryName(filePDF), Path.GetFileName(filePDF));
-								if (findedFiles.Count() > 0)
+								filePDF = filePDF.Substring(0, indexPlus) + "*" + filePDF.Substring(indexTecky);
+								var foundFiles = Directory.GetFiles(Path.GetDirectoryName(filePDF), Path.GetFileName(filePDF));
+								if (foundFiles.Count() > 0)
 								{
-									priloha.Add(new FileInfoExt() { File = new FileInfo(findedFiles[0]), MessageType = info.MessageType });
+									priloha.Add(new FileInfoExt() { File = new FileInfo(foundFiles[0]), MessageType = info.MessageType });
 								}
 							}
 						}
@@ -414,9 +414,9 @@ namespace ZallaDor.DphSender
         {
             if (string.IsNullOrEmpty(hledat) || string.IsNullOrEmpty(nazevProPorovnani)) return false;
 
-            var patern = WildCardToRegular(hledat.ToLower());
+            var pattern = WildCardToRegular(hledat.ToLower());
 
-            return Regex.IsMatch(nazevProPorovnani.ToLower(), patern);
+            return Regex.IsMatch(nazevProPorovnani.ToLower(), pattern);
         }
 
         private static String WildCardToRegular(string value)

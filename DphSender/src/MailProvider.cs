@@ -317,7 +317,7 @@ namespace ZallaDor.DphSender
             MimeMessage message = new MimeMessage();
             message.From.Add(new MailboxAddress(AppConfig.Konfigurace.EmailSender, AppConfig.Konfigurace.EmailSender));
             message.Priority = MessagePriority.Urgent;
-            message.Subject = string.Format("DPHSender - Chyba při odesílání zpráv");
+            message.Subject = "DPHSender - Chyba při odesílání zpráv";
 
             // The recipients string is split on ';' with empty entries kept, so a trailing
             // semicolon yields an empty address.
@@ -378,13 +378,11 @@ namespace ZallaDor.DphSender
         /// </summary>
         private static void AddMessage(Dictionary<FileInfoExt, List<FileInfoExt>> soubory, bool doZip, bool renameFiles, MimeMessage message, BodyBuilder builder, ref string log, FileInfoExt soubor)
         {
-            string newFile;
             // The move changes soubor.File itself, so every later step, including the zip name and
             // the deletion in DisposeMessage, uses the name ending in ".dph".
             if (renameFiles)
 			{
-				newFile = soubor.File.FullName + ".dph";
-				soubor.File.MoveTo(newFile);
+				soubor.File.MoveTo(soubor.File.FullName + ".dph");
 			}
 			
             if (doZip)
@@ -484,73 +482,73 @@ namespace ZallaDor.DphSender
             message.Subject = GetMessageSubject(messageType, adresa);
             string messageContent = GetMessageContent(messageType, adresa, message.Subject);
 
-            bool? sendAttachments = null;
+            bool? addAttachmentTable = null;
             switch (messageType)
             {
                 case FolderTypes.Dovoz:
                     if (!string.IsNullOrEmpty(adresa.AddMessageAttachements) && adresa.AddMessageAttachements.ToLower() != "null")
                     {
-                        sendAttachments = adresa.AddMessageAttachements.ToLower() == "true";
+                        addAttachmentTable = adresa.AddMessageAttachements.ToLower() == "true";
                     }
-                    if (!sendAttachments.HasValue)
+                    if (!addAttachmentTable.HasValue)
                     {
-                        sendAttachments = AppConfig.Konfigurace.AddMessageAttachements;
+                        addAttachmentTable = AppConfig.Konfigurace.AddMessageAttachements;
                     }
                     break;
                 case FolderTypes.Vývoz:
                     if (!string.IsNullOrEmpty(adresa.AddMessageAttachementsVyvoz) && adresa.AddMessageAttachementsVyvoz.ToLower() != "null")
                     {
-                        sendAttachments = adresa.AddMessageAttachementsVyvoz.ToLower() == "true";
+                        addAttachmentTable = adresa.AddMessageAttachementsVyvoz.ToLower() == "true";
                     }
-                    if (!sendAttachments.HasValue)
+                    if (!addAttachmentTable.HasValue)
                     {
-                        sendAttachments = AppConfig.Konfigurace.AddMessageAttachementsVyvoz;
+                        addAttachmentTable = AppConfig.Konfigurace.AddMessageAttachementsVyvoz;
                     }
                     break;
                 case FolderTypes.Tranzit:
                     if (!string.IsNullOrEmpty(adresa.AddMessageAttachementsTranzit) && adresa.AddMessageAttachementsTranzit.ToLower() != "null")
                     {
-                        sendAttachments = adresa.AddMessageAttachementsTranzit.ToLower() == "true";
+                        addAttachmentTable = adresa.AddMessageAttachementsTranzit.ToLower() == "true";
                     }
 
-                    if (!sendAttachments.HasValue)
+                    if (!addAttachmentTable.HasValue)
                     {
-                        sendAttachments = AppConfig.Konfigurace.AddMessageAttachementsTranzit;
+                        addAttachmentTable = AppConfig.Konfigurace.AddMessageAttachementsTranzit;
                     }
                     break;
                 case FolderTypes.Ostatní:
                     if (!string.IsNullOrEmpty(adresa.AddMessageAttachementsOstatni) && adresa.AddMessageAttachementsOstatni.ToLower() != "null")
                     {
-                        sendAttachments = adresa.AddMessageAttachementsOstatni.ToLower() == "true";
+                        addAttachmentTable = adresa.AddMessageAttachementsOstatni.ToLower() == "true";
                     }
 
-                    if (!sendAttachments.HasValue)
+                    if (!addAttachmentTable.HasValue)
                     {
-                        sendAttachments = AppConfig.Konfigurace.AddMessageAttachementsOstatni;
+                        addAttachmentTable = AppConfig.Konfigurace.AddMessageAttachementsOstatni;
                     }
                     break;
             }
 
-            if (sendAttachments.HasValue && sendAttachments.Value)
+            if (addAttachmentTable.HasValue && addAttachmentTable.Value)
             {
-                StringBuilder log = new StringBuilder();
+                StringBuilder attachmentTable = new StringBuilder();
 
-                log.AppendLine("<br/><br/><b>Seznam příloh:</b><table>");
+                attachmentTable.AppendLine("<br/><br/><b>Seznam příloh:</b><table>");
                 foreach (var soubor in soubory.Keys)
                 {
-                    log.Append(string.Format("<tr><td>{0}</td>", soubor.MessageType.ToString()));
-                    log.Append(string.Format("<td>{0}", Path.GetFileName(soubor.File.FullName)));
+                    attachmentTable.Append(string.Format("<tr><td>{0}</td>", soubor.MessageType.ToString()));
+                    attachmentTable.Append(string.Format("<td>{0}", Path.GetFileName(soubor.File.FullName)));
                     foreach (var attachement in soubory[soubor])
                     {
-                        log.Append(string.Format(", {0}", Path.GetFileName(attachement.File.FullName)));
+                        attachmentTable.Append(string.Format(", {0}", Path.GetFileName(attachement.File.FullName)));
                     }
-                    log.AppendLine("</td></tr>");
+                    attachmentTable.AppendLine("</td></tr>");
                 }
-                log.Append("</table></BODY>");
+                attachmentTable.Append("</table></BODY>");
 
                 // The table is inserted only when the template contains the exact uppercase
                 // "</BODY>"; a lowercase "</body>" leaves the body unchanged.
-                messageContent = messageContent.Replace("</BODY>", log.ToString());
+                messageContent = messageContent.Replace("</BODY>", attachmentTable.ToString());
             }
 
             return new BodyBuilder() { HtmlBody = messageContent };

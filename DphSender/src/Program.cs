@@ -52,19 +52,19 @@ namespace ZallaDor.DphSender
 			// A missing adresar.xml gives an empty address book and nothing is processed.
 			var adresar = NactiAdresar();
 			int celkemAdres = adresar.Adresa.Count;
-			int haveMistakes = 0;
+			int vadnychAdres = 0;
 
 			foreach (DataSetAdresy.AdresaRow row in adresar.Adresa)
 			{
 				if (!MailAddressValidationRule.IsEmail(row["Mail"] as string))
 				{
-					haveMistakes++;
+					vadnychAdres++;
 				}
 			}
 
-			Log.Write(LogTypes.info, String.Format("Adres celkem: {0}, z toho vadných: {1}", celkemAdres, haveMistakes));
+			Log.Write(LogTypes.info, String.Format("Adres celkem: {0}, z toho vadných: {1}", celkemAdres, vadnychAdres));
 
-			if (haveMistakes > 0)
+			if (vadnychAdres > 0)
 				Console.WriteLine("Seznam e-mailových adres s možností jejich editace najdete v administrační konzoli.");
 
 			// Processing runs only when the product key and licence key are activated; invalid
