@@ -69,14 +69,13 @@ namespace ZallaDor.Ncts.Klient
                             // After removal the selection moves to the item now at the same index,
                             // or to the last item when the removed one was last, and the list is
                             // refilled with that Id selected.
-                            Int32 selectedItem = -1;
                             Int32 selectedIndex = lvUživatelé.FocusedItem.Index;
                             lvUživatelé.Items.RemoveAt(selectedIndex);
                             // If the removed user was the only item the list is now empty and
                             // reading the last item throws.
-                            selectedItem = selectedIndex >= lvUživatelé.Items.Count ? (Int32)lvUživatelé.Items[lvUživatelé.Items.Count - 1].Tag : (Int32)lvUživatelé.Items[selectedIndex].Tag;
+                            Int32 selectedId = selectedIndex >= lvUživatelé.Items.Count ? (Int32)lvUživatelé.Items[lvUživatelé.Items.Count - 1].Tag : (Int32)lvUživatelé.Items[selectedIndex].Tag;
 
-                            NaplňSeznamUživatelů(selectedItem);
+                            NaplňSeznamUživatelů(selectedId);
                             lvUživatelé.Select();
                         }
                         else
@@ -120,9 +119,6 @@ namespace ZallaDor.Ncts.Klient
 
                             button_SC_Uložit.Enabled = true;
                             button_SC_Zrušit.Enabled = true;
-                            // This call's result is not used; the next line calls it again to fill
-                            // the editor.
-                            ZallaDor.Common.Cryptography.GetCertificateName(certifikát);
                             buttonEdit_SC_Certifikát.Text = ZallaDor.Common.Cryptography.GetCertificateName(certifikát);
                             // Tag mirrors the chosen certificate name and is what the save step
                             // writes to the config.
@@ -393,12 +389,12 @@ namespace ZallaDor.Ncts.Klient
                             {
                                 //Zápis DbSource
                                 //Pokud je v textovém poli "<neuvedena>", pak je do konfiguračního souboru ukládána prázdná hodnota.
-                                string DbSource = buttonEdit_K_CestaKDatovémuStroji.Text;
-                                if (DbSource.Trim() == "<neuvedena>")
+                                string hodnota = buttonEdit_K_CestaKDatovémuStroji.Text;
+                                if (hodnota.Trim() == "<neuvedena>")
                                 {
-                                    DbSource = String.Empty;
+                                    hodnota = String.Empty;
                                 }
-                                ZapišHodnotuDoKonfiguračníhoSouboru(konfiguračníSouborKlienta, "DbSource", DbSource);
+                                ZapišHodnotuDoKonfiguračníhoSouboru(konfiguračníSouborKlienta, "DbSource", hodnota);
 
                                 //Zápis AppServerURL
                                 string AppServerURL = buttonEdit_K_URLAdresaAplikačníhoServeru.Text;
@@ -406,16 +402,16 @@ namespace ZallaDor.Ncts.Klient
 
                                 // The server URL is written to both the client config and this
                                 // console's own config so that both connect to the same server.
-                                String konfIndividSouborKlienta = System.IO.Path.GetDirectoryName(Application.ExecutablePath) + System.IO.Path.DirectorySeparatorChar + "AdminCon.exe.config";
-                                ZapišHodnotuDoKonfiguračníhoSouboru(konfIndividSouborKlienta, "AppServerURL", AppServerURL);
+                                String konfiguračníSouborKonzole = System.IO.Path.GetDirectoryName(Application.ExecutablePath) + System.IO.Path.DirectorySeparatorChar + "AdminCon.exe.config";
+                                ZapišHodnotuDoKonfiguračníhoSouboru(konfiguračníSouborKonzole, "AppServerURL", AppServerURL);
 
                                 //Zápis DbUserId
-                                DbSource = buttonEdit_K_Jméno.Text;
-                                if (DbSource.Trim() == "<neuvedeno>")
+                                hodnota = buttonEdit_K_Jméno.Text;
+                                if (hodnota.Trim() == "<neuvedeno>")
                                 {
-                                    DbSource = String.Empty;
+                                    hodnota = String.Empty;
                                 }
-                                ZapišHodnotuDoKonfiguračníhoSouboru(konfiguračníSouborKlienta, "DbUserId", DbSource);
+                                ZapišHodnotuDoKonfiguračníhoSouboru(konfiguračníSouborKlienta, "DbUserId", hodnota);
 
                                 //Zápis DbPassword
                                 if (labelK_Heslo.Tag != null)
@@ -432,25 +428,25 @@ namespace ZallaDor.Ncts.Klient
                                 }
 
                                 //Uložení nastavení tisku razítka + formát razítka
-                                DbSource = checkBox_TisknoutRazítko.Checked == true ? "true" : "false";
-                                ZapišHodnotuDoKonfiguračníhoSouboru(konfiguračníSouborKlienta, "TisknoutRazitko", DbSource);
+                                hodnota = checkBox_TisknoutRazítko.Checked == true ? "true" : "false";
+                                ZapišHodnotuDoKonfiguračníhoSouboru(konfiguračníSouborKlienta, "TisknoutRazitko", hodnota);
 
                                 // SelectedIndex is stored as a number; on load an unreadable or
                                 // empty value falls back to index 3.
-                                DbSource = comboBox_FormátRazítka.SelectedIndex.ToString();
-                                ZapišHodnotuDoKonfiguračníhoSouboru(konfiguračníSouborKlienta, "NctsDocumentStampSettings", DbSource);
+                                hodnota = comboBox_FormátRazítka.SelectedIndex.ToString();
+                                ZapišHodnotuDoKonfiguračníhoSouboru(konfiguračníSouborKlienta, "NctsDocumentStampSettings", hodnota);
 
-                                DbSource = checkBox_TisknoutRazítkoVyvoz.Checked == true ? "true" : "false";
-                                ZapišHodnotuDoKonfiguračníhoSouboru(konfiguračníSouborKlienta, "TisknoutRazitkoVyvoz", DbSource);
+                                hodnota = checkBox_TisknoutRazítkoVyvoz.Checked == true ? "true" : "false";
+                                ZapišHodnotuDoKonfiguračníhoSouboru(konfiguračníSouborKlienta, "TisknoutRazitkoVyvoz", hodnota);
 
-                                DbSource = comboBox_FormátRazítkaVyvoz.SelectedIndex.ToString();
-                                ZapišHodnotuDoKonfiguračníhoSouboru(konfiguračníSouborKlienta, "NctsDocumentStampSettingsVyvoz", DbSource);
+                                hodnota = comboBox_FormátRazítkaVyvoz.SelectedIndex.ToString();
+                                ZapišHodnotuDoKonfiguračníhoSouboru(konfiguračníSouborKlienta, "NctsDocumentStampSettingsVyvoz", hodnota);
 
-                                DbSource = checkBox_TisknoutRazítkoDovoz.Checked == true ? "true" : "false";
-                                ZapišHodnotuDoKonfiguračníhoSouboru(konfiguračníSouborKlienta, "TisknoutRazitkoDovoz", DbSource);
+                                hodnota = checkBox_TisknoutRazítkoDovoz.Checked == true ? "true" : "false";
+                                ZapišHodnotuDoKonfiguračníhoSouboru(konfiguračníSouborKlienta, "TisknoutRazitkoDovoz", hodnota);
 
-                                DbSource = comboBox_FormátRazítkaDovoz.SelectedIndex.ToString();
-                                ZapišHodnotuDoKonfiguračníhoSouboru(konfiguračníSouborKlienta, "NctsDocumentStampSettingsDovoz", DbSource);
+                                hodnota = comboBox_FormátRazítkaDovoz.SelectedIndex.ToString();
+                                ZapišHodnotuDoKonfiguračníhoSouboru(konfiguračníSouborKlienta, "NctsDocumentStampSettingsDovoz", hodnota);
 
                                 button_K_Uložit.Enabled = false;
                                 button_K_Zrušit.Enabled = false;
@@ -987,10 +983,10 @@ namespace ZallaDor.Ncts.Klient
 
                         try
                         {
-                            Boolean neVolejNačteník = false;
+                            Boolean ponechTlačítka = false;
                             if (parametry.Length > 0)
                             {
-                                neVolejNačteník = (Boolean)parametry[0];
+                                ponechTlačítka = (Boolean)parametry[0];
                             }
 
 
@@ -1072,9 +1068,9 @@ namespace ZallaDor.Ncts.Klient
                             }
 
 
-                            // The enabled state of these buttons is only reset when no flag was
-                            // passed.
-                            if (neVolejNačteník == false)
+                            // The enabled state of these buttons is reset unless true was passed
+                            // as the first parameter.
+                            if (ponechTlačítka == false)
                             {
                                 button_AS_Uložit.Enabled = false;
                                 button_AS_Zrušit.Enabled = false;
@@ -1737,9 +1733,9 @@ namespace ZallaDor.Ncts.Klient
                         // parametry[0] is both an index into the description array and an
                         // EditoryAdresářeAS value, so the enum order must match the twelve
                         // descriptions; an index past the array throws.
-                        Int32 int32_typAdresáře = (Int32)parametry[0];
+                        Int32 typAdresáře = (Int32)parametry[0];
 
-                        String[] typAdresáře = new String[] {
+                        String[] popisyAdresářů = new String[] {
                             "odesílání zpráv.", "příjem zpráv.",
                             "archiv odeslaných zpráv.", "archiv přijatých zpráv.", "archiv chybných zpráv.",
                             "zprávy o DPH.",
@@ -1752,7 +1748,7 @@ namespace ZallaDor.Ncts.Klient
                         };
 
                         FolderBrowserDialog fbd = new FolderBrowserDialog();
-                        fbd.Description = "Vyberte prosím složku pro " + typAdresáře[int32_typAdresáře];
+                        fbd.Description = "Vyberte prosím složku pro " + popisyAdresářů[typAdresáře];
 
                         // The last used folder is the starting point, but an existing folder
                         // already in the field for this editor takes precedence.
@@ -1928,8 +1924,6 @@ namespace ZallaDor.Ncts.Klient
                                     break;
                             }
                         }
-
-                        String exePath = Application.ExecutablePath;
                     }
                     break;
 
@@ -1942,15 +1936,15 @@ namespace ZallaDor.Ncts.Klient
 
                         // As above, the TS enum value indexes the two descriptions, so its order
                         // must match them.
-                        Int32 int32_typAdresáře = (Int32)parametry[0];
+                        Int32 typAdresáře = (Int32)parametry[0];
 
-                        String[] typAdresáře = new String[] {
+                        String[] popisyAdresářů = new String[] {
                             "dočasné uložení zpráv pro opatření časovým razítkem.",
                             "zprávy opatřené časovým razítkem."
                         };
 
                         FolderBrowserDialog fbd = new FolderBrowserDialog();
-                        fbd.Description = "Vyberte prosím složku pro " + typAdresáře[int32_typAdresáře];
+                        fbd.Description = "Vyberte prosím složku pro " + popisyAdresářů[typAdresáře];
 
                         if (gPosledníPoužitáCesta.Length > 0)
                         {
@@ -2005,8 +1999,6 @@ namespace ZallaDor.Ncts.Klient
                             // editors leaves Žádný.
                             KontrolaSprávnostiVyplnění(ref editor);
                         }
-
-                        String exePath = Application.ExecutablePath;
                     }
                     break;
                 case Akce.KZměnitHeslo:
@@ -2194,10 +2186,7 @@ namespace ZallaDor.Ncts.Klient
                             // The certificate text is split at '|' and the last part is shown as
                             // the identification number; String.Split never returns an empty
                             // array, so the check below never fires.
-                            char[] chd = "|".ToCharArray();
-                            String[] cert = null;
-
-                            cert = certifikátInfo.Split(chd);
+                            String[] cert = certifikátInfo.Split('|');
                             if (cert.Length == 0)
                             {
                                 DevExpress.XtraEditors.XtraMessageBox.Show("Nepodařilo se najít identifikační číslo použitého certifikátu.\n\r" +
@@ -2291,8 +2280,7 @@ namespace ZallaDor.Ncts.Klient
                         }
 
                         ICSharpCode.SharpZipLib.Zip.ZipOutputStream zipOutputStream = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(System.IO.File.Create((String)parametry[0]));
-                        // Level 9 is SharpZipLib's highest compression.
-                        zipOutputStream.SetLevel(9);
+                        zipOutputStream.SetLevel(ICSharpCode.SharpZipLib.Zip.Compression.Deflater.BEST_COMPRESSION);
 
                         for (int i = 1; i < parametry.Length; i++)
                         {
