@@ -89,7 +89,7 @@ namespace ZallaDor.Ncts.Klient
         this.iPřidat.Enabled = true;
         this.miSU_Přidat.Enabled = true;
         this.iOdstranit.Enabled = true;
-        // The menu item copies the toolbar button, so the two always match after a selection.
+        // The menu item copies the sidebar item, so the two always match after a selection.
         this.miSU_Odstranit.Enabled = this.iOdstranit.Enabled;
 
         // Zvýraznění prvku seznamu a automatický posuv aby byl vidět.
@@ -104,12 +104,8 @@ namespace ZallaDor.Ncts.Klient
         // Select return an empty array, and indexing [0] then throws.
         Oprávnění oprávnění = (Oprávnění) Convert.ToInt64(this.dtUživatelé.Select("Id = " + this.lvUživatelé.FocusedItem.Tag.ToString())[0]["Opravneni"]);
         
-        // Both colours are assigned below before any label uses them, so the Empty starting values
-        // never reach the screen.
-        System.Drawing.Color Chybí = System.Drawing.Color.Empty;
-        System.Drawing.Color Už = System.Drawing.Color.Empty;
-        Chybí = System.Drawing.Color.Crimson;
-        Už = System.Drawing.Color.Navy;
+        System.Drawing.Color Chybí = System.Drawing.Color.Crimson;
+        System.Drawing.Color Už = System.Drawing.Color.Navy;
         
         // Elektronické přijaté komercní faktury.
         if ((long) (oprávnění & Oprávnění.ECFaktPřijaté) > 0)
@@ -383,37 +379,37 @@ namespace ZallaDor.Ncts.Klient
     {
       // The dialog is taken from the clicked button's parent. On an early return it stays open
       // so that the marked field can be corrected; it is closed and disposed when validation passes.
-      frmEditUser fl = (frmEditUser) ((Control)(sender)).Parent;
+      frmEditUser formEditUser = (frmEditUser) ((Control)(sender)).Parent;
       {
         // This holds the first invalid field, so the focus goes to the topmost error even when
         // several fields fail.
         TextEdit editChybný = null;
 
         // Načtou se všechny údaje z formuláře.
-        fl.AktualizujUživatele();
+        formEditUser.AktualizujUživatele();
 
         // Hlídá se, aby jméno nebylo prázdné.
-        fl.errorProvider.SetError(fl.ediJmeno, "");
-        if (fl.ediJmeno.Text.Trim().Length == 0)
+        formEditUser.errorProvider.SetError(formEditUser.ediJmeno, "");
+        if (formEditUser.ediJmeno.Text.Trim().Length == 0)
         {
-          fl.errorProvider.SetError(fl.ediJmeno, "Jméno uživatele nesmí být prázdné.");
-          editChybný = fl.ediJmeno;
+          formEditUser.errorProvider.SetError(formEditUser.ediJmeno, "Jméno uživatele nesmí být prázdné.");
+          editChybný = formEditUser.ediJmeno;
         }
 
         // Hlídá se, aby login nebyl prázdný.
-        fl.errorProvider.SetError(fl.ediLogin, "");
-        if (fl.ediLogin.Text.Trim().Length == 0)
+        formEditUser.errorProvider.SetError(formEditUser.ediLogin, "");
+        if (formEditUser.ediLogin.Text.Trim().Length == 0)
         {
-          fl.errorProvider.SetError(fl.ediLogin, "Login nesmí být prázdný.");
+          formEditUser.errorProvider.SetError(formEditUser.ediLogin, "Login nesmí být prázdný.");
           if (editChybný == null)
-          { editChybný = fl.ediLogin; }
+          { editChybný = formEditUser.ediLogin; }
         }
         // Hlídá se, aby uživatel s tímto loginem neexistoval.
-        else if (this.AppServer.OvěřLogin(fl.ediLogin.Text.Trim()) && this.AppServer.NačtiUživatele(fl.ediLogin.Text.Trim()).Id != fl.UživatelInfo.Id)
+        else if (this.AppServer.OvěřLogin(formEditUser.ediLogin.Text.Trim()) && this.AppServer.NačtiUživatele(formEditUser.ediLogin.Text.Trim()).Id != formEditUser.UživatelInfo.Id)
         {
-          fl.errorProvider.SetError(fl.ediLogin, "Uživatel s daným loginem již existuje.");
+          formEditUser.errorProvider.SetError(formEditUser.ediLogin, "Uživatel s daným loginem již existuje.");
           if (editChybný == null)
-          { editChybný = fl.ediLogin; }
+          { editChybný = formEditUser.ediLogin; }
         }
 
         if (editChybný != null)
@@ -425,14 +421,14 @@ namespace ZallaDor.Ncts.Klient
         }
         
         // Pokud jde o nového uživatele, tak se přidá do databáze.
-        if (fl.UživatelInfo.Id < 0)
-        { this.AppServer.VložUživatele(fl.UživatelInfo); }
+        if (formEditUser.UživatelInfo.Id < 0)
+        { this.AppServer.VložUživatele(formEditUser.UživatelInfo); }
         // Jde o editaci uživatele.
         else
-        { this.AppServer.UpravUživatele(fl.UživatelInfo); }
+        { this.AppServer.UpravUživatele(formEditUser.UživatelInfo); }
   
         // Načtou se informace o uživateli.
-        Uživatel uživNový = this.AppServer.NačtiUživatele(fl.UživatelInfo.Login);
+        Uživatel uživNový = this.AppServer.NačtiUživatele(formEditUser.UživatelInfo.Login);
         
         // Aktualizuje se seznam uživatelů.
         if (uživNový != null)
@@ -440,8 +436,8 @@ namespace ZallaDor.Ncts.Klient
           this.NaplňSeznamUživatelů(uživNový.Id);
         }
 
-        fl.Close();
-        fl.Dispose();
+        formEditUser.Close();
+        formEditUser.Dispose();
       }
     }
 
@@ -456,7 +452,7 @@ namespace ZallaDor.Ncts.Klient
       {
         EditoryAdresářeAS co;
         
-        switch (Convert.ToString(e.Link.Item.Caption))
+        switch (e.Link.Item.Caption)
         {
           case "Odesílání zpráv":
           { co = EditoryAdresářeAS.AToVan; break; }
@@ -519,17 +515,16 @@ namespace ZallaDor.Ncts.Klient
     {
       switch (e.KeyValue)
       {
-        // Key codes 45 and 46 are the Windows virtual-key values for Insert and Delete. Each acts
-        // only while the matching menu item is enabled, so the keys obey the same rules as the
-        // menu.
-        case 45:
+        // Each key acts only while the matching menu item is enabled, so the keys obey the same
+        // rules as the menu.
+        case (int) Keys.Insert:
           // Insert
           if (this.miSU_Přidat.Enabled)
           {
             ProveďAkci(Akce.Přidat);
           }
           break;
-        case 46:
+        case (int) Keys.Delete:
           // Delete
           if (this.miSU_Odstranit.Enabled)
           {
@@ -728,7 +723,7 @@ namespace ZallaDor.Ncts.Klient
         this.miK_ZměnitHeslo.Enabled = !this.miK_Zobrazit.Enabled && !this.checkBox_IntegrovanéLogování.Checked;
 
         // A caption not listed here leaves the old panel hidden with nothing shown in its place.
-        switch (Convert.ToString(e.Group.Caption))
+        switch (e.Group.Caption)
         {
           case "Aplikační server":
           {

@@ -151,7 +151,7 @@ namespace ZallaDor.Ncts.Klient
 					
 					if(strAdresa.Length == 3)
 					{
-						URL = URL = "http://" + strDatabase[0] + ":" + strAdresa[2];
+						URL = "http://" + strDatabase[0] + ":" + strAdresa[2];
 					}
 					else // nezadán port
 					{
