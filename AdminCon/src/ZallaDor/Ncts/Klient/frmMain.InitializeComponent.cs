@@ -729,7 +729,7 @@ namespace ZallaDor.Ncts.Klient
 			this.miSC_ImportŠifrovací.Enabled = false;
 			this.miSC_ImportŠifrovací.Index = 2;
 			this.miSC_ImportŠifrovací.Text = "Na&importovat šifrovací certifikát";
-			this.miSC_ImportŠifrovací.Click += new System.EventHandler(this.miSC_Import_Click);
+			this.miSC_ImportŠifrovací.Click += new System.EventHandler(this.miSC_ImportŠifrovací_Click);
 			// 
 			// miSC_ImportDešifrovací
 			// 

@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using System.Management;
 using ZallaDor.Framework.Win;
 
-using DevExpress.XtraGrid.Columns;
 
 namespace ZallaDor.Ncts.Klient
 {

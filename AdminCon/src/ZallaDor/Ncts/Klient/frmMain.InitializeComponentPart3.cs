@@ -613,7 +613,7 @@ namespace ZallaDor.Ncts.Klient
             this.btnAS_PřihlásitSe.Size = new System.Drawing.Size(112, 86);
             this.btnAS_PřihlásitSe.TabIndex = 3;
             this.btnAS_PřihlásitSe.Text = "Přihlásit se k aplikačnímu serveru";
-            this.btnAS_PřihlásitSe.Click += new System.EventHandler(this.miAS_PřihlástitSe_Click);
+            this.btnAS_PřihlásitSe.Click += new System.EventHandler(this.btnAS_PřihlásitSe_Click);
             this.label18.Location = new System.Drawing.Point(226, 90);
             this.label18.Name = "label18";
             this.label18.Size = new System.Drawing.Size(58, 13);

@@ -46,7 +46,7 @@ namespace ZallaDor.Ncts.Klient
             ProveďAkci(Akce.ImportovatŠifrovacíCertifikát);
         }
 
-        private void miSC_Import_Click(object sender, System.EventArgs e)
+        private void miSC_ImportŠifrovací_Click(object sender, System.EventArgs e)
         {
             ProveďAkci(Akce.ImportovatŠifrovacíCertifikát);
         }
@@ -122,9 +122,9 @@ namespace ZallaDor.Ncts.Klient
         }
 
         /// <summary>
-        /// One menu item toggles between login and logout depending on the current login state.
+        /// The button toggles between login and logout depending on the current login state.
         /// </summary>
-        private void miAS_PřihlástitSe_Click(object sender, System.EventArgs e)
+        private void btnAS_PřihlásitSe_Click(object sender, System.EventArgs e)
         {
             if (uživatelJePřihlášen)
             {
@@ -193,17 +193,17 @@ namespace ZallaDor.Ncts.Klient
                     {
                         //služba aplikačního serveru nemusí být nainstalována tehdy, je-li klient na stejném stroji jako server
                         //je nutné tedy ještě zjistit, zda server neběží pod konzolou (pro ladění)
-                        Process[] pole = Process.GetProcessesByName("Server98");
-                        if (pole.Length == 0)
+                        Process[] procesy = Process.GetProcessesByName("Server98");
+                        if (procesy.Length == 0)
                         {
-                            pole = Process.GetProcessesByName("Server98.vshost");
+                            procesy = Process.GetProcessesByName("Server98.vshost");
                         }
                         // Only the first matching process is checked. A process that exists but
                         // does not respond counts as stopped; under Mono, where Responding is
                         // always false, a process that has not exited counts as running.
-                        if (pole.Length > 0)
+                        if (procesy.Length > 0)
                         {
-                            spuštěn = pole[0].Responding || Type.GetType("Mono.Runtime") != null && !pole[0].HasExited;
+                            spuštěn = procesy[0].Responding || Type.GetType("Mono.Runtime") != null && !procesy[0].HasExited;
                         }
                         else
                         {

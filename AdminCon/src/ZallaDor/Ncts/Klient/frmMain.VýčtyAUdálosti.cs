@@ -286,8 +286,8 @@ namespace ZallaDor.Ncts.Klient
 
         private void buttonEdit_SC_DešifrovacíZáruky_Leave(object sender, EventArgs e)
         {
-            Editory editorAdresáře = Editory.CertifikátDešifrovacíZáruky;
-            KontrolaSprávnostiVyplnění(ref editorAdresáře);
+            Editory editor = Editory.CertifikátDešifrovacíZáruky;
+            KontrolaSprávnostiVyplnění(ref editor);
         }
 
         private void textBox_CMR_NP2_TextChanged(object sender, EventArgs e)
