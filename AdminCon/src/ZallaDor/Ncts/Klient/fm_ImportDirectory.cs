@@ -220,7 +220,7 @@ namespace ZallaDor.Ncts.Klient
 			Application.DoEvents();
 
 			XmlNode		xmlDirectory		= null;
-			XmlNode		xmlAddress		= null;
+			XmlNode		xmlField		= null;
 			XmlDocument	xmlSoubor		= new XmlDocument();
 			// No resolver is set, so external DTDs and entities are not fetched while the file
 			// loads.
@@ -247,9 +247,10 @@ namespace ZallaDor.Ncts.Klient
 				}
 
 				progressBar.Position = 0;
-				// The maximum counts every child node of Adresar, including comments and
-				// whitespace nodes. The loop below also walks every sibling, so the two counts
-				// match. For example, 3 Adresa elements give "3 / 3" at the end.
+				// The maximum counts every child node of Adresar, comments included (insignificant
+				// whitespace is not loaded). The loop below walks every sibling from the first
+				// Adresa element on, so the two counts match when Adresar starts with an Adresa
+				// element. For example, 3 Adresa elements give "3 / 3" at the end.
 				progressBar.Properties.Maximum = xmlDirectory.ChildNodes.Count;
 				if (progressBar.Properties.Maximum==0)
 				{
@@ -285,13 +286,13 @@ namespace ZallaDor.Ncts.Klient
 			label_Průběh.Text	= "1 / " + progressBar.Properties.Maximum.ToString();
 
 			//	pokud je vstupní soubor v pořádku, tak provedeme import adresáře
-			XmlNode				uzelAdresar			= xmlDirectory.SelectSingleNode("Adresa");
+			XmlNode				uzelAdresa			= xmlDirectory.SelectSingleNode("Adresa");
 			ZallaDor.Ncts.Datové.Databáze.DataTypes.Adresa	dtAdresaProImport	= new ZallaDor.Ncts.Datové.Databáze.DataTypes.Adresa();
 
 			// The cancel flag is checked once per address. The button handler can only set it
 			// during the Application.DoEvents call below, so cancelling takes effect after the
 			// current address has been sent.
-			while (uzelAdresar!=null && cancelImport==false)
+			while (uzelAdresa!=null && cancelImport==false)
 			{
 				// One object is reused for all addresses, so its fields are cleared to stop
 				// values from the previous address carrying over, also to an empty node.
@@ -302,23 +303,23 @@ namespace ZallaDor.Ncts.Klient
 				dtAdresaProImport.Stát			= "";
 				dtAdresaProImport.TIN			= "";
 
-				if (uzelAdresar.HasChildNodes==true)
+				if (uzelAdresa.HasChildNodes==true)
 				{
-					xmlAddress = uzelAdresar.FirstChild;
-					while (xmlAddress != null)
+					xmlField = uzelAdresa.FirstChild;
+					while (xmlField != null)
 					{
 						//	nastavíme adresu
-						switch(xmlAddress.Name.ToUpper())
+						switch(xmlField.Name.ToUpper())
 						{
-							case "NAZEV":	dtAdresaProImport.NázevJméno = xmlAddress.InnerText;	break;
-							case "ULICE":	dtAdresaProImport.Ulice = xmlAddress.InnerText;				break;
-							case "MESTO":	dtAdresaProImport.Město = xmlAddress.InnerText;				break;
-							case "PSC":		dtAdresaProImport.PSČ = xmlAddress.InnerText;				break;
-							case "STAT":	dtAdresaProImport.Stát = xmlAddress.InnerText;				break;
-							case "TIN":		dtAdresaProImport.TIN = xmlAddress.InnerText;				break;
+							case "NAZEV":	dtAdresaProImport.NázevJméno = xmlField.InnerText;	break;
+							case "ULICE":	dtAdresaProImport.Ulice = xmlField.InnerText;				break;
+							case "MESTO":	dtAdresaProImport.Město = xmlField.InnerText;				break;
+							case "PSC":		dtAdresaProImport.PSČ = xmlField.InnerText;				break;
+							case "STAT":	dtAdresaProImport.Stát = xmlField.InnerText;				break;
+							case "TIN":		dtAdresaProImport.TIN = xmlField.InnerText;				break;
 						}
 
-						xmlAddress = xmlAddress.NextSibling;
+						xmlField = xmlField.NextSibling;
 					}
 				}
 
@@ -357,7 +358,7 @@ namespace ZallaDor.Ncts.Klient
 											+ progressBar.Properties.Maximum.ToString();
 				Application.DoEvents();
 
-				uzelAdresar = uzelAdresar.NextSibling;
+				uzelAdresa = uzelAdresa.NextSibling;
 			}
 
 			//	zavřeme dialog

@@ -162,7 +162,7 @@ namespace ZallaDor.Ncts.Klient
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "Import dokladu";
-			this.VisibleChanged += new System.EventHandler(this.fm_ImportDirectory_VisibleChanged);
+			this.VisibleChanged += new System.EventHandler(this.fm_ImportDocument_VisibleChanged);
 			((System.ComponentModel.ISupportInitialize)(this.panel16)).EndInit();
 			this.panel16.ResumeLayout(false);
 			this.panel16.PerformLayout();
@@ -248,7 +248,7 @@ namespace ZallaDor.Ncts.Klient
 				Cursor.Current = Cursors.Default;
 			}
 
-			// vsechno je athori, zacneme importovat
+			// vsechno je v poradku, zacneme importovat
 			this.label_Popis.Text = "Právě probíhá import dokladů ze souboru:";
 			this.label_AkceInfo.Text = "Probíhá import dokladu:";
 			this.label_Průběh.Text = "1 / " + uzelDokument.Count;
@@ -261,7 +261,7 @@ namespace ZallaDor.Ncts.Klient
 
 				// Each document starts as needing completion, with consignor, consignee and both
 				// countries set per consignment.
-				TcpVydane tcp_TcpVydane = new TcpVydane((Ciselniky)null);
+				TcpVydane tcp_TcpVydane = new TcpVydane(null);
 				tcp_TcpVydane.ZucastnenyOdesilatelProZasilku = true;
 				tcp_TcpVydane.ZucastnenyPrijemceProZasilku = true;
 				tcp_TcpVydane.ZemeOdeslaniProZasilku = true;
@@ -394,7 +394,7 @@ namespace ZallaDor.Ncts.Klient
 				uzelZaznam = uzelDokument[i].SelectNodes("Polozky/Zaznam");
 				// The item count is taken from the file before any item is parsed, so it also
 				// counts items whose fields all failed.
-				tcp_TcpVydane.H43 = (CeleCislo)(long)uzelZaznam.Count;
+				tcp_TcpVydane.H43 = (CeleCislo)uzelZaznam.Count;
 				// A document without items still gets one empty item and an item count of 1, as
 				// the schema requires.
 				if (tcp_TcpVydane.H43 == (CeleCislo)0L)
@@ -414,7 +414,7 @@ namespace ZallaDor.Ncts.Klient
 						{
 							// The GP row is added only when the document has exactly one item. It
 							// carries the value of D6, or 0 if D6 was missing or invalid.
-							g.GP.Add(new GP("", "", (CeleCislo)(long)H28, (CeleCislo)0L));
+							g.GP.Add(new GP("", "", (CeleCislo)H28, (CeleCislo)0L));
 						}
 						for (uzel = uzelZaznam[j].FirstChild; uzel != null; uzel = uzel.NextSibling)
 						{
@@ -531,7 +531,7 @@ namespace ZallaDor.Ncts.Klient
 						}
 					}
 					// Cancelling cuts the items short, so the count follows the items actually added.
-					tcp_TcpVydane.H43 = (CeleCislo)(long)tcp_TcpVydane.G.Count;
+					tcp_TcpVydane.H43 = (CeleCislo)tcp_TcpVydane.G.Count;
 				}
 
 				this.progressBar.Position++;
@@ -571,7 +571,7 @@ namespace ZallaDor.Ncts.Klient
 			}
 		}
 
-		private void fm_ImportDirectory_VisibleChanged(object sender, EventArgs e)
+		private void fm_ImportDocument_VisibleChanged(object sender, EventArgs e)
 		{
 			if (this.Visible)
 			{

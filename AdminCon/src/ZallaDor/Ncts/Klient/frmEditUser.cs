@@ -948,7 +948,7 @@ namespace ZallaDor.Ncts.Klient
             this.cbOdeslaniVyvozVystup.Properties.Caption = "Vývoz/Výstup";
             this.cbOdeslaniVyvozVystup.Size = new System.Drawing.Size(90, 20);
             this.cbOdeslaniVyvozVystup.TabIndex = 3;
-            this.cbOdeslaniVyvozVystup.CheckedChanged += new System.EventHandler(this.cbOdesláníVystup_CheckedChanged);
+            this.cbOdeslaniVyvozVystup.CheckedChanged += new System.EventHandler(this.cbOdeslaniVyvozVystup_CheckedChanged);
             // 
             // label14
             // 
@@ -1040,7 +1040,7 @@ namespace ZallaDor.Ncts.Klient
             this.cbOdeslaniVyvoz.Properties.Caption = "Vývoz";
             this.cbOdeslaniVyvoz.Size = new System.Drawing.Size(80, 20);
             this.cbOdeslaniVyvoz.TabIndex = 2;
-            this.cbOdeslaniVyvoz.CheckedChanged += new System.EventHandler(this.cbOdesláníVystup_CheckedChanged);
+            this.cbOdeslaniVyvoz.CheckedChanged += new System.EventHandler(this.cbOdeslaniVyvozVystup_CheckedChanged);
             // 
             // xtraTabPage3
             // 
@@ -1444,7 +1444,7 @@ namespace ZallaDor.Ncts.Klient
 		/// This handler is shared by the two export sending boxes and follows the same rule as the
 		/// transit handler.
 		/// </summary>
-		private void cbOdesláníVystup_CheckedChanged(object sender, EventArgs e)
+		private void cbOdeslaniVyvozVystup_CheckedChanged(object sender, EventArgs e)
 		{
 			cbOdeslaniVyvozC.Enabled = cbOdeslaniVyvoz.Checked | cbOdeslaniVyvozVystup.Checked;
             if (!cbOdeslaniVyvozC.Enabled)

@@ -66,8 +66,8 @@ namespace ZallaDor.Ncts.Klient {
             InitializeComponent();
             importovanýCertifikát = certifikát;
             this.frmMain = ParentForm;
-            // A value outside the three cases keeps the designer texts, which are the
-            // encryption-certificate texts.
+            // A value outside the three cases keeps the designer texts: the general window title
+            // and the encryption-certificate labels.
             switch (certifikát) {
             case DruhCertifikátu.Šifrovací:
                 this.Text = "Import šifrovacího certifikátu";
