@@ -76,7 +76,7 @@ namespace AdminCon.Tests
 			return Text(konzole, "lblAS_Přihlášení") + ";" + Text(konzole, "lblAS_Jméno") + ";" + (správa != null && správa.Visible);
 		}
 
-		/// <summary>A2 (+ automatické odhlášení): stav a tlačítka podle serveru; Spustit, Restartovat, přihlášení, Zastavit.</summary>
+		/// <summary>Stav a tlačítka podle serveru, automatické odhlášení; Spustit, Restartovat, přihlášení, Zastavit.</summary>
 		public static string SpustitRestartovatZastavit(frmMain konzole)
 		{
 			Func<string> stav = () => Text(konzole, "lblAS_Stav") + ";" + Pomocník.Pole<Control>(konzole, "btnAS_Spustit").Enabled + ";"
@@ -98,7 +98,7 @@ namespace AdminCon.Tests
 			return string.Join("\n", výsledek);
 		}
 
-		/// <summary>A3: přihlášení administrátora, chvíle běhu (keep-alive), odhlášení.</summary>
+		/// <summary>Přihlášení administrátora, chvíle běhu (keep-alive), odhlášení.</summary>
 		public static string PřihlášeníAOdhlášení(frmMain konzole)
 		{
 			string hlášení = Přihlas(konzole, "admin", "admin");
@@ -133,7 +133,7 @@ namespace AdminCon.Tests
 		}
 
 		/// <summary>
-		/// A6: seznam, Přidat (nejprve s prázdným jménem, pak se všemi právy), přihlášení nového uživatele, Upravit beze
+		/// Seznam, Přidat (nejprve s prázdným jménem, pak se všemi právy), přihlášení nového uživatele, Upravit beze
 		/// změny (práva se vrátí tatáž), odmítnuté smazání sebe sama a smazání nového uživatele.
 		/// </summary>
 		public static string SprávaUživatelů(frmMain konzole)

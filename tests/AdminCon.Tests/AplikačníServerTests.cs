@@ -11,7 +11,7 @@ namespace AdminCon.Tests
 	public class AplikačníServerTests
 	{
 		/// <summary>
-		/// A2: konzole ve složce se Server98.exe ukazuje Zastaven (jen Spustit), Spustit server spustí (Spuštěn, jen Zastavit
+		/// Konzole ve složce se Server98.exe ukazuje Zastaven (jen Spustit), Spustit server spustí (Spuštěn, jen Zastavit
 		/// a Restartovat), Restartovat ho zastaví a spustí, Zastavit zastaví a přihlášeného uživatele odhlásí. Server čte
 		/// AppServer.exe.config konzole (port z AppServerPort).
 		/// </summary>
@@ -47,7 +47,7 @@ namespace AdminCon.Tests
 		}
 
 		/// <summary>
-		/// A3: administrátor se přihlásí, dostane skupinu Správa uživatelů, konzole zaznamená čas připojení, načte
+		/// Administrátor se přihlásí, dostane skupinu Správa uživatelů, konzole zaznamená čas připojení, načte
 		/// uživatele, zapíše stav paměti a udržuje spojení (KeepAliveAC); po odhlášení skupina zmizí.
 		/// </summary>
 		[Fact]
@@ -96,7 +96,7 @@ namespace AdminCon.Tests
 		}
 
 		/// <summary>
-		/// A6: Přidat s prázdným jménem dialog nezavře a jméno označí; uživatel se všemi právy se uloží, objeví se v seznamu
+		/// Přidat s prázdným jménem dialog nezavře a jméno označí; uživatel se všemi právy se uloží, objeví se v seznamu
 		/// (podle jména) a přihlásí se zadaným heslem; Upravit bez změn vrátí serveru tatáž práva; smazat sebe konzole
 		/// odmítne, jiného uživatele smaže.
 		/// </summary>

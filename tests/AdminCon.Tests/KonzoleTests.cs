@@ -11,7 +11,7 @@ namespace AdminCon.Tests
 	public class KonzoleTests
 	{
 		/// <summary>
-		/// A1: konzole spuštěná vedle konfigurace serveru i klienta má titulek s verzí a v postranním panelu skupiny
+		/// Konzole spuštěná vedle konfigurace serveru i klienta má titulek s verzí a v postranním panelu skupiny
 		/// aplikačního serveru, adresářů, certifikátů a klienta; aktivní je Aplikační server.
 		/// </summary>
 		[Fact]
@@ -24,7 +24,7 @@ namespace AdminCon.Tests
 		}
 	
 
-		/// <summary>A1: druhé spuštění AdminCon.exe neotevře další okno, předá se prvnímu a skončí; první běží dál.</summary>
+		/// <summary>Druhé spuštění AdminCon.exe neotevře další okno, předá se prvnímu a skončí; první běží dál.</summary>
 		[Fact]
 		public void DruhéSpuštění_SkončíAPrvníBěžíDál()
 		{
@@ -52,7 +52,7 @@ namespace AdminCon.Tests
 			}), "první spuštění skončilo");
 		}
 
-		/// <summary>A14: Nápověda → O programu otevře modální okno s názvem aplikace; zavře se a konzole běží dál.</summary>
+		/// <summary>Nápověda → O programu otevře modální okno s názvem aplikace; zavře se a konzole běží dál.</summary>
 		[Fact]
 		public void OProgramu_OtevřeModálníOknoSNázvem()
 		{

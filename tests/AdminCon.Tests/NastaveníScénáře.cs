@@ -97,7 +97,7 @@ namespace AdminCon.Tests
 			return s.Substring(10, s.Length - 20);
 		}
 
-		/// <summary>A2: jméno, Změnit heslo, Uložit, Zrušit, prázdné jméno, integrované logování.</summary>
+		/// <summary>Jméno, Změnit heslo, Uložit, Zrušit, prázdné jméno, integrované logování.</summary>
 		static string AplikačníServer(frmMain k)
 		{
 			List<string> v = new List<string>();
@@ -130,7 +130,7 @@ namespace AdminCon.Tests
 			return string.Join("\n", v);
 		}
 
-		/// <summary>A4 a A7: načtení adresářů (chybějící přílohové klíče dostanou výchozí složku), chybové značky, výběr složky,
+		/// <summary>Načtení adresářů (chybějící přílohové klíče dostanou výchozí složku), chybové značky, výběr složky,
 		/// Uložit s nabídkou restartu; skupina Časová razítka: načtení, výběr, kontrola, uložení.</summary>
 		static string Adresáře(frmMain k)
 		{
@@ -182,7 +182,7 @@ namespace AdminCon.Tests
 			return string.Join("\n", v);
 		}
 
-		/// <summary>A8: zdroj dat, adresa serveru (i do AdminCon.exe.config), jméno, heslo, integrované přihlášení, tisk razítek.</summary>
+		/// <summary>Zdroj dat, adresa serveru (i do AdminCon.exe.config), jméno, heslo, integrované přihlášení, tisk razítek.</summary>
 		static string KlientPostLine(frmMain k)
 		{
 			List<string> v = new List<string>();
@@ -252,7 +252,7 @@ namespace AdminCon.Tests
 		}
 
 		/// <summary>
-		/// A5: import šifrovacího (soubor s klíčem odmítnut, .cer přijat), dešifrovacího (.cer bez klíče odmítnut, .pfx se
+		/// Import šifrovacího (soubor s klíčem odmítnut, .cer přijat), dešifrovacího (.cer bez klíče odmítnut, .pfx se
 		/// špatným a pak správným heslem) a kořenového certifikátu; Vybrat šifrovací; Uložit.
 		/// </summary>
 		static string Certifikáty(frmMain k)

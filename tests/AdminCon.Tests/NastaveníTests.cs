@@ -2,12 +2,12 @@ using Xunit;
 
 namespace AdminCon.Tests
 {
-	/// <summary>Nastavení konzole v konfiguračních souborech vedle programu (A2, A4, A5, A7, A8) a pravidla kontroly vyplnění.</summary>
+	/// <summary>Nastavení konzole v konfiguračních souborech vedle programu a pravidla kontroly vyplnění.</summary>
 	public class NastaveníTests
 	{
 		static string Spusť(string scénář) { return string.Join("\n", Pomocník.SpusťKonzoli("NastaveníScénáře." + scénář)); }
 
-		/// <summary>A2: jméno a heslo (ZakryptujHeslo) do AppServer.exe.config, Zrušit, chyba prázdného jména, integrované logování.</summary>
+		/// <summary>Jméno a heslo (ZakryptujHeslo) do AppServer.exe.config, Zrušit, chyba prázdného jména, integrované logování.</summary>
 		[Fact]
 		public void AplikačníServer_PřihlášeníKDatabázi()
 		{
@@ -15,7 +15,7 @@ namespace AdminCon.Tests
 				"prázdné: Není uvedeno přihlašovací jméno k datovému stroji.\nintegrované: |False\nklíče null null null", Spusť("AplikačníServer"));
 		}
 
-		/// <summary>A4 a A7: adresáře a časová razítka: výchozí složky příloh, značky chyb, výběr složky, uložení, nabídka restartu.</summary>
+		/// <summary>Adresáře a časová razítka: výchozí složky příloh, značky chyb, výběr složky, uložení, nabídka restartu.</summary>
 		[Fact]
 		public void Adresáře_AČasováRazítka_NačteníVýběrKontrolaUložení()
 		{
@@ -28,7 +28,7 @@ namespace AdminCon.Tests
 				"hlášení: Změny byly úspěšně uloženy, ale projeví až po restartování aplikačního serveru.", Spusť("Adresáře"));
 		}
 
-		/// <summary>A8: POSTLINE.exe.config (adresa i do AdminCon.exe.config), heslo, formát razítka jen 3 při tisku, integrované přihlášení.</summary>
+		/// <summary>POSTLINE.exe.config (adresa i do AdminCon.exe.config), heslo, formát razítka jen 3 při tisku, integrované přihlášení.</summary>
 		[Fact]
 		public void Klient_NastaveníAFormátRazítka()
 		{
@@ -37,7 +37,7 @@ namespace AdminCon.Tests
 				"integrované null null zdroj ''\nhlášení: Ve formuláři jsou některé údaje špatně (nebo vůbec) vyplněny.", Spusť("KlientPostLine"));
 		}
 
-		/// <summary>A5: import do My a Root s kontrolami klíče a hesla, výběr šifrovacího certifikátu, uložení CryptCertificate.</summary>
+		/// <summary>Import do My a Root s kontrolami klíče a hesla, výběr šifrovacího certifikátu, uložení CryptCertificate.</summary>
 		[Fact]
 		public void Certifikáty_ImportVýběrUložení()
 		{

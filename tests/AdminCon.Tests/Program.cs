@@ -11,7 +11,7 @@ namespace AdminCon.Tests
 	/// <summary>
 	/// Podproces testů konzole. Konzole hledá AppServer.exe.config a POSTLINE.exe.config vedle spuštěného programu,
 	/// proto ji testy neotevírají v hostiteli testů, ale v tomto programu ve výstupní složce testů.
-	/// Bez argumentu vypíše titulek, viditelné skupiny postranního panelu a aktivní skupinu (A1);
+	/// Bez argumentu vypíše titulek, viditelné skupiny postranního panelu a aktivní skupinu;
 	/// s argumentem "Třída.Metoda" zavolá statickou metodu scénáře s otevřenou konzolí a vypíše, co vrátí.
 	/// </summary>
 	static class Program

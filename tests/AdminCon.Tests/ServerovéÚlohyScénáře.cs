@@ -9,7 +9,7 @@ using ZallaDor.Ncts.Klient;
 
 namespace AdminCon.Tests
 {
-	/// <summary>Scénáře serverových úloh konzole (A7, A9-A13); běží v podprocesu konzole (Program) proti běžícímu Server98.</summary>
+	/// <summary>Scénáře serverových úloh konzole; běží v podprocesu konzole (Program) proti běžícímu Server98.</summary>
 	static class ServerovéÚlohyScénáře
 	{
 		/// <summary>Text hlášení: titulek a text okna zprávy (MessageBoxForm pod Mono drží text v msgbox_text).</summary>
@@ -78,7 +78,7 @@ namespace AdminCon.Tests
 			Prvky(okno).OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
 		}
 
-		/// <summary>A7: položka filtru *.txt, Orazit čekající, pak neplatná vstupní složka.</summary>
+		/// <summary>Položka filtru *.txt, Orazit čekající, pak neplatná vstupní složka.</summary>
 		public static string Razítka(frmMain konzole)
 		{
 			Přihlas(konzole);
@@ -95,13 +95,13 @@ namespace AdminCon.Tests
 			return počet + "\n" + string.Join("\n", hlášení);
 		}
 
-		/// <summary>A9: Správa databáze - Import adresáře ze souboru v proměnné prostředí IMPORT.</summary>
+		/// <summary>Správa databáze - Import adresáře ze souboru v proměnné prostředí IMPORT.</summary>
 		public static string ImportAdresáře(frmMain konzole)
 		{
 			return Import(konzole, frmMain.Akce.SDImportAdresáře);
 		}
 
-		/// <summary>A10: Správa databáze - Import dokladů ze souboru v proměnné prostředí IMPORT.</summary>
+		/// <summary>Správa databáze - Import dokladů ze souboru v proměnné prostředí IMPORT.</summary>
 		public static string ImportDokladů(frmMain konzole)
 		{
 			return Import(konzole, frmMain.Akce.SDImportDokladu);
@@ -117,7 +117,7 @@ namespace AdminCon.Tests
 			}));
 		}
 
-		/// <summary>A11: nastavení SMTP (port v proměnné SMTP) a řádek notifikací, testovací e-mail, uložení.</summary>
+		/// <summary>Nastavení SMTP (port v proměnné SMTP) a řádek notifikací, testovací e-mail, uložení.</summary>
 		public static string Notifikace(frmMain konzole)
 		{
 			Přihlas(konzole);
@@ -138,7 +138,7 @@ namespace AdminCon.Tests
 			}));
 		}
 
-		/// <summary>A12: obnova referencí za posledních 7 dní.</summary>
+		/// <summary>Obnova referencí za posledních 7 dní.</summary>
 		public static string ObnovaReferencí(frmMain konzole)
 		{
 			Přihlas(konzole);
@@ -149,7 +149,7 @@ namespace AdminCon.Tests
 			}));
 		}
 
-		/// <summary>A13: Soubor - Odeslat logovací soubor dvakrát po sobě, odeslání z formuláře MAPI.</summary>
+		/// <summary>Soubor - Odeslat logovací soubor dvakrát po sobě, odeslání z formuláře MAPI.</summary>
 		public static string LogovacíSoubor(frmMain konzole)
 		{
 			Přihlas(konzole);

@@ -16,7 +16,7 @@ using Xunit;
 
 namespace AdminCon.Tests
 {
-	/// <summary>Serverové úlohy konzole (A7, A9-A13) proti běžícímu Server98 a pravidla, na kterých stojí.</summary>
+	/// <summary>Serverové úlohy konzole proti běžícímu Server98 a pravidla, na kterých stojí.</summary>
 	public class ServerovéÚlohyTests
 	{
 		static readonly string Data = Path.Combine(Server98Proces.SložkaTestů, "Data");
@@ -32,7 +32,7 @@ namespace AdminCon.Tests
 			return File.ReadAllText(Path.Combine(server.Složka, název));
 		}
 
-		/// <summary>A7: položka filtru se uloží na server, čekající *.txt dostane razítko, b.dat čeká dál; neplatná složka úlohu zastaví.</summary>
+		/// <summary>Položka filtru se uloží na server, čekající *.txt dostane razítko, b.dat čeká dál; neplatná složka úlohu zastaví.</summary>
 		[Fact]
 		public void Razítka_OrazítkujeČekajícíPodleFiltruANeplatnáSložkaJeZastaví()
 		{
@@ -67,7 +67,7 @@ namespace AdminCon.Tests
 			}
 		}
 
-		/// <summary>A9: adresy exportu dojdou na server (prázdný název jako &lt;neuvedeno&gt;) a import ohlásí úspěch.</summary>
+		/// <summary>Adresy exportu dojdou na server (prázdný název jako &lt;neuvedeno&gt;) a import ohlásí úspěch.</summary>
 		[Fact]
 		public void ImportAdresáře_UložíAdresyNaServer()
 		{
@@ -81,7 +81,7 @@ namespace AdminCon.Tests
 			}
 		}
 
-		/// <summary>A10: doklady JCD (i ve složce) se uloží jako TcpVydane, doklad CMR ne.</summary>
+		/// <summary>Doklady JCD (i ve složce) se uloží jako TcpVydane, doklad CMR ne.</summary>
 		[Fact]
 		public void ImportDokladu_UložíDokladyJcdNaServer()
 		{
@@ -96,7 +96,7 @@ namespace AdminCon.Tests
 			}
 		}
 
-		/// <summary>A11: testovací e-mail dojde přes SMTP na adresu řádku; notification.config zůstane uložen ve složce serveru.</summary>
+		/// <summary>Testovací e-mail dojde přes SMTP na adresu řádku; notification.config zůstane uložen ve složce serveru.</summary>
 		[Fact]
 		public void Notifikace_TestovacíEmailDojdePřesSmtp()
 		{
@@ -135,7 +135,7 @@ namespace AdminCon.Tests
 			return port;
 		}
 
-		/// <summary>A12: po potvrzení a datech od-do server obnoví reference a konzole ukáže, jak dlouho to trvalo.</summary>
+		/// <summary>Po potvrzení a datech od-do server obnoví reference a konzole ukáže, jak dlouho to trvalo.</summary>
 		[Fact]
 		public void ObnovaReferencí_UkážeDobuObnovy()
 		{
@@ -148,7 +148,7 @@ namespace AdminCon.Tests
 			}
 		}
 
-		/// <summary>A13: log serveru a klienta v archivu odejde dvakrát přes MAPI do Outbox, pokaždé s jedinou přílohou.</summary>
+		/// <summary>Log serveru a klienta v archivu odejde dvakrát přes MAPI do Outbox, pokaždé s jedinou přílohou.</summary>
 		[Fact]
 		public void LogovacíSoubor_OdejdeSArchivemDoOutbox()
 		{

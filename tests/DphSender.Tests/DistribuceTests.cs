@@ -59,7 +59,7 @@ namespace ZallaDor.DphSender.Tests
 		}
 
 		[Fact]
-		public void D3_DistribuceOdesleSouboryAPresuneJeDoArchivu()
+		public void DistribuceOdesleSouboryAPresuneJeDoArchivu()
 		{
 			Soubor("Zdroj/Dovoz/DPH 101.xml");
 			Soubor("Zdroj/Dovoz/JSDvPDF/JSD 101.pdf");
@@ -88,7 +88,7 @@ namespace ZallaDor.DphSender.Tests
 		}
 
 		[Fact]
-		public void D3_ChybaOdeslaniPresuneDoVadnychAPosleChybuSpravci()
+		public void ChybaOdeslaniPresuneDoVadnychAPosleChybuSpravci()
 		{
 			AppConfig.Konfigurace.EnableSSL = true;
 			Soubor("Zdroj/Ostatni/dph 301.txt");
@@ -106,7 +106,7 @@ namespace ZallaDor.DphSender.Tests
 		}
 
 		[Fact]
-		public void D3_ChybaOdeslaniBezSpravceZastaviDalsiDavky()
+		public void ChybaOdeslaniBezSpravceZastaviDalsiDavky()
 		{
 			AppConfig.Konfigurace.EnableSSL = true;
 			AppConfig.Konfigurace.EmailAdmin = "";
@@ -123,7 +123,7 @@ namespace ZallaDor.DphSender.Tests
 		}
 
 		[Fact]
-		public void D3_VyvozSPlusemBezSlozkyVDDvPDFSeOdesleBezPrilohy()
+		public void VyvozSPlusemBezSlozkyVDDvPDFSeOdesleBezPrilohy()
 		{
 			Soubor("Zdroj/Vyvoz/DPH 102+5.xml");
 			var adresar = Pomocnik.Adresar("<Mail>pavel@firma.cz</Mail><Code>dph 1*</Code><SendVyvoz>true</SendVyvoz>");

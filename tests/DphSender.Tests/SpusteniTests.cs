@@ -38,7 +38,7 @@ namespace ZallaDor.DphSender.Tests
 		}
 
 		[Fact]
-		public void D1_NapovedaVypiseParametry()
+		public void NapovedaVypiseParametry()
 		{
 			var vystup = Spust(Path.Combine(Pomocnik.Bin, "DphSender.exe"), Pomocnik.Bin, "/?");
 
@@ -49,7 +49,7 @@ namespace ZallaDor.DphSender.Tests
 		}
 
 		[Fact]
-		public void D2_StartSpocitaAdresyAOdmitneNeaktivovanouAplikaci()
+		public void StartSpocitaAdresyAOdmitneNeaktivovanouAplikaci()
 		{
 			var koren = Pomocnik.NovaSlozka();
 			var aplikace = Directory.CreateDirectory(Path.Combine(koren, "app")).FullName;
